@@ -50,7 +50,7 @@ namespace Telvovel.velraLor.ProjectDataStorage
                 using (var stream = new FileStream(zipFilespec, FileMode.Open))
                 using (var archive = new ZipArchive(stream, ZipArchiveMode.Read))  // ZIP files are ZipArchives, if this points to something else exception
                 {
-                    return archive.GetEntry(entryFilename.ToUpper()) != null;
+                    return archive.GetEntry(entryFilename) != null;
                 }
             }
             catch

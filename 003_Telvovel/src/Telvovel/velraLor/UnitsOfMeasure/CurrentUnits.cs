@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using Telvovel.velraLor.FieldInfo;
 
 namespace Telvovel.velraLor.UnitsOfMeasure
 {
@@ -24,7 +23,7 @@ namespace Telvovel.velraLor.UnitsOfMeasure
 
         public static string LabelInCurrentUnits(DimensionedQuantity v)
             => LabelInCurrentUnits(v.UnitsOfMeasure);
-        public static string LabelInCurrentUnits(DimensionedFieldInfo f)
+        public static string LabelInCurrentUnits(DimensionInfo f)
             => LabelInCurrentUnits(f.UnitsOfMeasure);
 
         public static string LabelInCurrentUnits(UnitConversionIDs nUnitConvID) => Label(nUnitConvID, CurrentUnits.CurrentUnitOfMeasureSystem);

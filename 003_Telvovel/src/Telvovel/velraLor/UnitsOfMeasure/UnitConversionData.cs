@@ -71,7 +71,7 @@ public class UnitConversionData
         // Uses the same rule as EnglishLabelExtended: "" falls back, and null does not.
         get
         {
-            // For example, CFM_TO_L_S sets "" here, so this yields "L/s". CFM_TO_M3_S sets "m³/s",
+            // For example, CFM_TO_LPS sets "" here, so this yields "L/s". CFM_TO_M3S sets "m³/s",
             // while its short MetricLabel stays "m3/s".
             return _sMetTextExt == "" ? MetricLabel : _sMetTextExt;
         }
@@ -83,11 +83,8 @@ public class UnitConversionData
         }
     }
     /// <summary>
-    /// A text name for the row, separate from the dictionary key. It does not always match the
-    /// key's enum name. For example, the KBTUSQFT_TO_MJSQM key carries " KBTU_TO_MJ", and
-    /// TONS_TO_DXFCTONS_PER_FL carries "TONS_TO_DXFCTONS_PER_FLTONS". Many values start with a
-    /// space. Comparing this field to an enum name with plain string equality therefore does not
-    /// reliably identify the row.
+    /// A text name for the row: the name of the key's enum member. Many values start with a
+    /// space, so compare it to an enum name only after trimming.
     /// </summary>
     public string ReferenceName { get; set; }
 
@@ -144,7 +141,7 @@ public class UnitConversionData
             }
         },
         {
-            UnitConversionIDs.KBTUSQFT_TO_MJSQM,
+            UnitConversionIDs.KBTU_TO_MJ,
             new()
             {
                 EnglishToMetricMultiplier = 1.055056,
@@ -168,7 +165,7 @@ public class UnitConversionData
             }
         },
         {
-            UnitConversionIDs.TON_HR_TO_KWH,
+            UnitConversionIDs.TONHR_TO_KWH,
             new()
             {
                 EnglishToMetricMultiplier = 3.516853,
@@ -180,7 +177,7 @@ public class UnitConversionData
             }
         },
         {
-            UnitConversionIDs.KBTUPSQFTHR_TO_MJSQMH,
+            UnitConversionIDs.KBTUSQFT_TO_MJSQM,
             new()
             {
                 EnglishToMetricMultiplier = 11.35653,
@@ -192,7 +189,7 @@ public class UnitConversionData
             }
         },
         {
-            UnitConversionIDs.BTUPSQFTHR_TO_KJSQMH,
+            UnitConversionIDs.BTUSQFT_TO_KJSQM,
             new()
             {
                 EnglishToMetricMultiplier = 11.356533,
@@ -204,7 +201,7 @@ public class UnitConversionData
             }
         },
         {
-            UnitConversionIDs.BTU_CFT_TO_MJ_M3,
+            UnitConversionIDs.BTUCUFT_TO_KCALM3,
             new()
             {
                 EnglishToMetricMultiplier = 0.066571,
@@ -216,7 +213,7 @@ public class UnitConversionData
             }
         },
         {
-            UnitConversionIDs.BTU_GALLON_TO_KJ_LITRE,
+            UnitConversionIDs.BTUGAL_TO_KCALL,
             new()
             {
                 EnglishToMetricMultiplier = 8.898305,
@@ -228,7 +225,7 @@ public class UnitConversionData
             }
         },
         {
-            UnitConversionIDs.CFM_TO_M3_S,
+            UnitConversionIDs.CFM_TO_M3S,
             new()
             {
                 EnglishToMetricMultiplier = 0.0004719,
@@ -240,7 +237,7 @@ public class UnitConversionData
             }
         },
         {
-            UnitConversionIDs.CFM_TO_M3_HR,
+            UnitConversionIDs.CFM_TO_M3H,
             new()
             {
                 EnglishToMetricMultiplier = 1.699,
@@ -252,7 +249,7 @@ public class UnitConversionData
             }
         },
         {
-            UnitConversionIDs.CFM_TO_L_S,
+            UnitConversionIDs.CFM_TO_LPS,
             new()
             {
                 EnglishToMetricMultiplier = 0.4719474,
@@ -264,7 +261,7 @@ public class UnitConversionData
             }
         },
         {
-            UnitConversionIDs.GPM_TO_L_S,
+            UnitConversionIDs.GPM_TO_LPS,
             new()
             {
                 EnglishToMetricMultiplier = 0.0630902,
@@ -276,7 +273,7 @@ public class UnitConversionData
             }
         },
         {
-            UnitConversionIDs.CFM_SQFT_TO_L_S_SQM,
+            UnitConversionIDs.CFMSQFT_TO_LSSQM,
             new()
             {
                 EnglishToMetricMultiplier = 5.079999,
@@ -288,7 +285,7 @@ public class UnitConversionData
             }
         },
         {
-            UnitConversionIDs.CFM_TON_TO_L_S_KW,
+            UnitConversionIDs.CFMTON_TO_LSKW,
             new()
             {
                 EnglishToMetricMultiplier = 0.1341959,
@@ -300,7 +297,7 @@ public class UnitConversionData
             }
         },
         {
-            UnitConversionIDs.GPM_TON_TO_L_S_KW,
+            UnitConversionIDs.GPMTON_TO_LSKW,
             new()
             {
                 EnglishToMetricMultiplier = 0.01793933,
@@ -348,7 +345,7 @@ public class UnitConversionData
             }
         },
         {
-            UnitConversionIDs.LB_SQFT_TO_KG_SQM,
+            UnitConversionIDs.LBSQFT_TO_KGSQM,
             new()
             {
                 EnglishToMetricMultiplier = 4.882428,
@@ -360,7 +357,7 @@ public class UnitConversionData
             }
         },
         {
-            UnitConversionIDs.LBHRTON_TO_KGKWH,
+            UnitConversionIDs.LBTONHR_TO_KGKWH,
             new()
             {
                 EnglishToMetricMultiplier = 0.1289775,
@@ -372,7 +369,7 @@ public class UnitConversionData
             }
         },
         {
-            UnitConversionIDs.LB_CFT_TO_KG_CM,
+            UnitConversionIDs.LBCUFT_TO_KGM3,
             new()
             {
                 EnglishToMetricMultiplier = 16.01846,
@@ -384,7 +381,7 @@ public class UnitConversionData
             }
         },
         {
-            UnitConversionIDs.TON_TO_KW,
+            UnitConversionIDs.TONS_TO_KW,
             new()
             {
                 EnglishToMetricMultiplier = 3.516853,
@@ -480,7 +477,7 @@ public class UnitConversionData
             }
         },
         {
-            UnitConversionIDs.MBH_TON_TO_IKWPKW,
+            UnitConversionIDs.MBHTON_TO_IKWKW,
             new()
             {
                 EnglishToMetricMultiplier = 0.0833333,
@@ -492,7 +489,7 @@ public class UnitConversionData
             }
         },
         {
-            UnitConversionIDs.KW_TON_TO_IKWPKW,
+            UnitConversionIDs.KWTON_TO_IKWKW,
             new()
             {
                 EnglishToMetricMultiplier = 0.2843451,
@@ -540,7 +537,7 @@ public class UnitConversionData
             }
         },
         {
-            UnitConversionIDs.BTU_DIV_LBF_TO_KJ_DIV_KGK,
+            UnitConversionIDs.BTULBF_TO_KJKGK,
             new()
             {
                 EnglishToMetricMultiplier = 4.1868,
@@ -696,7 +693,7 @@ public class UnitConversionData
             }
         },
         {
-            UnitConversionIDs.CFH_TO_M3_HR,
+            UnitConversionIDs.CFH_TO_M3H,
             new()
             {
                 EnglishToMetricMultiplier = 0.02832,
@@ -708,7 +705,7 @@ public class UnitConversionData
             }
         },
         {
-            UnitConversionIDs.GPH_TO_L_HR,
+            UnitConversionIDs.GPH_TO_LH,
             new()
             {
                 EnglishToMetricMultiplier = 3.785412,
@@ -804,7 +801,7 @@ public class UnitConversionData
             }
         },
         {
-            UnitConversionIDs.KWH_PER_LB_TO_KWH_PER_KG,
+            UnitConversionIDs.KWHLB_TO_KWHKG,
             new()
             {
                 EnglishToMetricMultiplier = 2.204671,
@@ -815,7 +812,7 @@ public class UnitConversionData
                 ReferenceName=" KWHLB_TO_KWHKG"
             }
         },{
-            UnitConversionIDs.KBTU_PER_LB_TO_KWH_PER_KG,
+            UnitConversionIDs.KBTULB_TO_KWHKG,
             new()
             {
                 EnglishToMetricMultiplier = .6461254,
@@ -863,7 +860,7 @@ public class UnitConversionData
             }
         },
         {
-            UnitConversionIDs.BTUHR_PER_PERSON,
+            UnitConversionIDs.BTUHR_PERSON,
             new()
             {
                 EnglishToMetricMultiplier = 0.2930711,
@@ -887,7 +884,7 @@ public class UnitConversionData
             }
         },
         {
-            UnitConversionIDs.CFM_PERSON_TO_L_S_PERSON,
+            UnitConversionIDs.CFM_PERSON,
             new()
             {
                 EnglishToMetricMultiplier = 0.4719474,
@@ -1127,7 +1124,7 @@ public class UnitConversionData
             }
         },
         {
-            UnitConversionIDs.TONS_TO_DXFCTONS_PER_FL,
+            UnitConversionIDs.TONS_TO_DXFCTONS_PER_FLTONS,
             new()
             {
                 EnglishToMetricMultiplier = 1.0,
@@ -1343,7 +1340,7 @@ public class UnitConversionData
             }
         },
         {
-            UnitConversionIDs.DUMMY_LAT,
+            UnitConversionIDs.LATITUDE,
             new()
             {
                 EnglishToMetricMultiplier = 1.0,
@@ -1355,7 +1352,7 @@ public class UnitConversionData
             }
         },
         {
-            UnitConversionIDs.DUMMY_LON,
+            UnitConversionIDs.LONGITUDE,
             new()
             {
                 EnglishToMetricMultiplier = 1.0,

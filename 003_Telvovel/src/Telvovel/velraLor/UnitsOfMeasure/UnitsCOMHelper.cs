@@ -110,8 +110,8 @@ namespace Telvovel.velraLor.UnitsOfMeasure
         return fValue;
       }
 
-      // NOCONVERSION returns the input as is and never reaches the multiplier table.
-      if (nUnitConvID == UnitConversionIDs.NOCONVERSION)
+      // NO_CONV returns the input as is and never reaches the multiplier table.
+      if (nUnitConvID == UnitConversionIDs.NO_CONV)
       {
         return fValue;
       }
@@ -203,7 +203,7 @@ namespace Telvovel.velraLor.UnitsOfMeasure
 
     /// <summary>
     /// Enum.GetValues is evaluated once, when the type initializes, and includes every declared
-    /// member, NOCONVERSION among them.
+    /// member, NO_CONV among them.
     /// </summary>
     public static IEnumerable<UnitConversionIDs> AllUnitConversionIDs { get; } = (IEnumerable<UnitConversionIDs>)Enum.GetValues(typeof(UnitConversionIDs));
 

@@ -35,6 +35,11 @@ namespace Telvovel.velraLor.ProjectDataStorage.Exceptions
         public FileNotFoundException(string message) : base(message) { }
     }
 
+    public class FileExistsException : ZipContainerException
+    {
+        public FileExistsException(string message) : base(message) { }
+    }
+
     public class FileInUseException : ZipContainerException
     {
         /// <summary>
