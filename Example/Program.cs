@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using Telvovel.velraLor;
 using Telvovel.velraLor.ProjectDataStorage;
+using Telvovel.velraLor.ReferenceData;
 using Telvovel.velraLor.UnitsOfMeasure;
 
 namespace Example
@@ -32,6 +33,8 @@ namespace Example
                 Console.WriteLine($"Reopened {store.Filename} ({store.ApplicationDataSpecification}): {File.ReadAllText(Path.Combine(store.WorkingFolder, "notes.txt"))}");
             }
             File.Delete(file);
+
+            Console.WriteLine($"Water at 60 F: {WaterProperties.GetDensity(60):F4} lb/gal, {WaterProperties.GetSpecHtCpy(60):F3} BTU/(lb F)");
         }
     }
 }

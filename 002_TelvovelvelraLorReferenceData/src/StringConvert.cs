@@ -8,7 +8,7 @@ namespace Telvovel.velraLor.ReferenceData
     /// </summary>
     internal static class StringConvert
     {
-        public static double ToDouble(string sValue)
+        public static double ToDouble(this string sValue)
         {
             // Invariant culture with NumberStyles.Any accepts a dot decimal point, thousands
             // separators and exponents on any machine locale; null or bad text gives 0.
@@ -18,7 +18,7 @@ namespace Telvovel.velraLor.ReferenceData
             return result;
         }
 
-        public static float ToFloat(string sValue)
+        public static float ToFloat(this string sValue)
         {
             if (!Single.TryParse(sValue, NumberStyles.Any, CultureInfo.InvariantCulture, out var result))
                 return 0;
@@ -26,7 +26,7 @@ namespace Telvovel.velraLor.ReferenceData
             return result;
         }
 
-        public static int ToInt(string sValue)
+        public static int ToInt(this string sValue)
         {
             // Parses with the current culture and default integer style; decimals or separators
             // fail and give 0.
@@ -36,7 +36,7 @@ namespace Telvovel.velraLor.ReferenceData
             return result;
         }
 
-        public static E ToEnum<E>(string sValue) where E : struct, Enum
+        public static E ToEnum<E>(this string sValue) where E : struct, Enum
         {
             // Case-sensitive, and numeric strings parse even if they name no defined member;
             // failure gives default(E).
@@ -46,7 +46,7 @@ namespace Telvovel.velraLor.ReferenceData
             return result;
         }
 
-        public static Boolean ToBool(string sValue)
+        public static Boolean ToBool(this string sValue)
         {
             // Accepts only "true" or "false", ignoring case; anything else, including null, gives
             // false.

@@ -46,11 +46,11 @@ namespace Telvovel.velraLor.ReferenceData.ASHRAE62_1SpaceUsages
             {
                 // The result types hold cfm/person and cfm/ft², so metric file values are
                 // converted and OA1/OA2 are always stored in English units.
-                if(uoms == velraLor.UnitsOfMeasure.UnitOfMeasureSystem.METRIC)
+                if(uoms == velraLor.UnitsOfMeasure.UnitOfMeasureSystem.UNITS_IN_METRIC)
                 {
                     figDict[usage.ID] = new SpaceUsageType(version, usage.ID, usage.Name
-                        , velraLor.UnitsOfMeasure.Units.MetricToEnglishF(usage.OA1CFMPerson, velraLor.UnitsOfMeasure.UnitConversionIDs.CFM_PER_LPS)
-                        , velraLor.UnitsOfMeasure.Units.MetricToEnglishF(usage.OA2CFMsqft, velraLor.UnitsOfMeasure.UnitConversionIDs.CFM_PER_LPS_PER_SQM));
+                        , velraLor.UnitsOfMeasure.Units.MetricToEnglishF(usage.OA1CFMPerson, velraLor.UnitsOfMeasure.UnitConversionIDs.CFM_PERSON)
+                        , velraLor.UnitsOfMeasure.Units.MetricToEnglishF(usage.OA2CFMsqft, velraLor.UnitsOfMeasure.UnitConversionIDs.CFMSQFT_TO_LSSQM));
 
                 }
                 else

@@ -2,7 +2,6 @@ using Newtonsoft.Json;
 
 using System.Collections.Generic;
 
-using Telvovel.velraLor.Core;
 
 
 namespace Telvovel.velraLor.ReferenceData.ASHRAE90_1SpaceUsages

@@ -58,9 +58,9 @@ namespace Telvovel.velraLor.ReferenceData.ASHRAE90_1SpaceUsages
                 {
                     // The result type holds W/ft², so metric file values are converted here and
                     // the stored LPD is always in English units.
-                    if (uoms == velraLor.UnitsOfMeasure.UnitOfMeasureSystem.METRIC)
+                    if (uoms == velraLor.UnitsOfMeasure.UnitOfMeasureSystem.UNITS_IN_METRIC)
                     {
-                        figDict[usage.ID] = new EnergySpaceUsageType(version, usage.Method, usage.ID, usage.Name, velraLor.UnitsOfMeasure.Units.MetricToEnglishF(usage.LPD, velraLor.UnitsOfMeasure.UnitConversionIDs.WSQFT_PER_WSQM));
+                        figDict[usage.ID] = new EnergySpaceUsageType(version, usage.Method, usage.ID, usage.Name, velraLor.UnitsOfMeasure.Units.MetricToEnglishF(usage.LPD, velraLor.UnitsOfMeasure.UnitConversionIDs.WSQFT_TO_WSQM));
                     }
                     else
                     {

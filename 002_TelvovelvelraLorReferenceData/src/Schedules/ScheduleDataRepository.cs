@@ -1,4 +1,3 @@
-using Telvovel.velraLor.ReferenceData.InternalUtilities;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;

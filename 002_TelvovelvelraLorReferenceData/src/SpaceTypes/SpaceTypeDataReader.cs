@@ -22,13 +22,13 @@ namespace Telvovel.velraLor.ReferenceData.SpaceTypes
         /// <param name="spaceTypeRep"></param>
         /// <param name="nVentStdCode"></param>
         /// <param name="nEnergyStdCode"></param>
-        /// <param name="uoms">Defaults to Normalized</param>
+        /// <param name="uoms">Defaults to English, the normalized system</param>
         /// <returns></returns>
         public static List<SpaceTypeRecord> ReadSpaceTypes(
                     SpaceTypeDataRepository spaceTypeRep,
                     VersionOf62_1 nVentStdCode,
                     VersionOf90_1 nEnergyStdCode,
-                    UnitOfMeasureSystem uoms = UnitOfMeasureSystem.Normalized)
+                    UnitOfMeasureSystem uoms = UnitOfMeasureSystem.UNITS_IN_ENGLISH)
         {
             // Ventilation and energy values are resolved for the chosen editions and units through
             // spaceTypeRep. CSV values are used only where no usage match exists.
