@@ -13,6 +13,9 @@ namespace Example
         {
             double litres = Units.EnglishToMetric(1000, UnitConversionIDs.CFM_TO_LPS);
             Console.WriteLine($"1000 {CurrentUnits.Label(UnitConversionIDs.CFM_TO_LPS, UnitOfMeasureSystem.UNITS_IN_ENGLISH)} = {litres:F1} {CurrentUnits.Label(UnitConversionIDs.CFM_TO_LPS, UnitOfMeasureSystem.UNITS_IN_METRIC)}");
+            double p = Psychrometrics.BaromPres(0), t = 75, rh = 50, dewPt = 0, enth = 0, w = 0, v = 0, pw = 0, wb = 0;
+            Psychrometrics.Psy_ALL_DB_RH(p, ref t, ref rh, ref dewPt, ref enth, ref w, ref v, ref pw, ref wb);
+            Console.WriteLine($"Air at {t} F, {rh}% RH: W {w:F4} lb/lb, h {enth:F1} BTU/lb, wet bulb {wb:F1} F, dew point {dewPt:F1} F, v {v:F2} ft3/lb");
             Console.WriteLine($"12.5625 ft = {FeetInches.FormatAsFeetAndInches(12.5625)}");
 
             string file = Path.Combine(Path.GetTempPath(), "example-project.zip");
