@@ -3,10 +3,21 @@ using System.IO;
 using Telvovel.velraLor;
 using Telvovel.velraLor.ProjectDataStorage;
 using Telvovel.velraLor.ReferenceData;
+using Telvovel.velraLor.Reports;
 using Telvovel.velraLor.UnitsOfMeasure;
 
 namespace Example
 {
+    class SummaryReport : ReportBase
+    {
+        public void Write(double supplyCfm)
+        {
+            CreateHeaderAndFooter();
+            CreateSectionHeading("Air System");
+            AddLabelValueTagLine("Supply airflow", supplyCfm.ToString("N0"), "CFM");
+        }
+    }
+
     static class Program
     {
         static void Main()
@@ -36,6 +47,12 @@ namespace Example
                 Console.WriteLine($"Reopened {store.Filename} ({store.ApplicationDataSpecification}): {File.ReadAllText(Path.Combine(store.WorkingFolder, "notes.txt"))}");
             }
             File.Delete(file);
+
+            var document = new TERPT33.StandInDocument();
+            new SummaryReport { Document = document, Header = "Air System Sizing Summary", AppName = "Example", ProjectName = "Office.hap", CompanyName = "ACME" }.Write(1000);
+            Console.WriteLine("Report header: " + document.HeaderText.TrimEnd().Replace("\n", " | "));
+            Console.WriteLine("Report body: " + document.Body.Trim().Replace("\n", " | "));
+            Console.WriteLine("Report footer: " + document.FooterText);
 
             Console.WriteLine($"Water at 60 F: {WaterProperties.GetDensity(60):F4} lb/gal, {WaterProperties.GetSpecHtCpy(60):F3} BTU/(lb F)");
         }

@@ -4,12 +4,10 @@ using System.Runtime.InteropServices;
 namespace TERPT33
 {
     /// <summary>
-    /// TypeIdentifier makes this enum type-equivalent to the library's type, so the scope, name and
-    /// values must match that library. Members have explicit values, so their order does not
-    /// matter.
+    /// The values are passed to the report writer unchanged, so they must match its type library.
+    /// Members have explicit values, so their order does not matter.
     /// </summary>
     [Guid("5785E40D-1EA6-4465-973C-FFDBA0C77FAF")]
-    [TypeIdentifier("8f5c4c46-7b32-4b03-8816-1c0eb943cf6b", "TERPT33.DocumentSymbols")]
     public enum DocumentSymbols
     {
         SC_BOOKMARK = 0x02f1,

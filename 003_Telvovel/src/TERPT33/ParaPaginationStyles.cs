@@ -7,7 +7,6 @@ namespace TERPT33
     /// Each value is a single bit (0x4000, 0x8000), so both can be OR-ed together. No member is 0.
     /// </summary>
     [Guid("764774A5-E0B7-4768-AFB8-7F98F50FA30A")]
-    [TypeIdentifier("8f5c4c46-7b32-4b03-8816-1c0eb943cf6b", "TERPT33.ParaPaginationStyles")]
     public enum ParaPaginationStyles
     {
         PP_KEEP=16384,

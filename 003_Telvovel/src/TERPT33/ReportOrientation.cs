@@ -7,7 +7,6 @@ namespace TERPT33
     /// Values start at 1, so default(ReportOrientation), which is 0, matches neither member.
     /// </summary>
     [Guid("376007FC-1562-4C94-8964-9AA52C4C5A60")]
-    [TypeIdentifier("8f5c4c46-7b32-4b03-8816-1c0eb943cf6b", "TERPT33.ReportOrientation")]
     public enum ReportOrientation
     {
         RO_PORTRAIT = 1,

@@ -12,7 +12,6 @@ namespace TERPT33;
 /// </summary>
 [ComImport]
 [Guid("05A8CE34-A49B-4198-B9CC-3837008DCD2D")]
-[TypeIdentifier]
 public interface _RWDocument
 {
     /// <summary>
@@ -262,7 +261,6 @@ public interface _RWDocument
 /// TS_USEDEFAULT is zero, so it only means "no style" when used alone.
 /// </summary>
 [Guid("AA4B4FE7-38D0-4C14-A56B-A7AEF03BFE7A")]
-[TypeIdentifier("8f5c4c46-7b32-4b03-8816-1c0eb943cf6b", "TERPT33.TextStyles")]
 public enum TextStyles
 {
     TS_USEDEFAULT = 0,
@@ -283,7 +281,6 @@ public enum TextStyles
 /// TB_THICKBORDER sit above those bits and can be combined with a side.
 /// </summary>
 [Guid("52DD40F5-1E20-4118-A7CA-DE64C4287DB2")]
-[TypeIdentifier("8f5c4c46-7b32-4b03-8816-1c0eb943cf6b", "TERPT33.TextBorderStyles")]
 public enum TextBorderStyles
 {
     /// <summary>
@@ -306,7 +303,6 @@ public enum TextBorderStyles
 /// pairs, and ToString may return either name.
 /// </summary>
 [Guid("A56B7808-65F4-4339-927E-48C722AB098E")]
-[TypeIdentifier("8f5c4c46-7b32-4b03-8816-1c0eb943cf6b", "TERPT33.TextAlignStyles")]
 public enum TextAlignStyles
 {
     /// <summary>
@@ -327,7 +323,6 @@ public enum TextAlignStyles
 /// declared.
 /// </summary>
 [Guid("40253B79-B0FD-4FC4-93F9-E32ACFC2EC2A")]
-[TypeIdentifier("8f5c4c46-7b32-4b03-8816-1c0eb943cf6b", "TERPT33.TabLeadConstants")]
 public enum TabLeadConstants
 {
     TL_NOLEAD = 0,
@@ -341,7 +336,6 @@ public enum TabLeadConstants
 /// stop.
 /// </summary>
 [Guid("A2CAE079-56EB-4B35-90BB-0ADF7647BBA4")]
-[TypeIdentifier("8f5c4c46-7b32-4b03-8816-1c0eb943cf6b", "TERPT33.TabAlignConstants")]
 public enum TabAlignConstants
 {
     TT_LEFT = 0,

@@ -239,7 +239,7 @@ namespace Telvovel.velraLor.Reports
     /// </summary>
     protected void AddLabelValueTagLine(string sLable, string sValue, string sTag = "", double fIndent = 4, double fTabDefPos = 5)
     {
-      Document.TypeTextEx(sLable, sValue, sTag, true, TabAlignConstants.Left, TabLeadConstants.Dot, fTabDefPos, System.Type.Missing, System.Type.Missing, System.Type.Missing, TextStyles.TS_USEDEFAULT, System.Type.Missing, System.Type.Missing, System.Type.Missing, TextStyles.TS_USEDEFAULT, fIndent, TextBorderStyles.TB_NONE, true);
+      Document.TypeTextEx(sLable, sValue, sTag, true, TabAlignConstants.TT_LEFT, TabLeadConstants.TL_DOT, fTabDefPos, System.Type.Missing, System.Type.Missing, System.Type.Missing, TextStyles.TS_USEDEFAULT, System.Type.Missing, System.Type.Missing, System.Type.Missing, TextStyles.TS_USEDEFAULT, fIndent, TextBorderStyles.TB_NONE, true);
     }
 
     /// <summary>
@@ -392,9 +392,8 @@ namespace Telvovel.velraLor.Reports
 
     public System.Drawing.Color ToColor(UInt32 value)
     {
-      // Reads the bytes back in the order FromArgb expects, alpha first and then three color
-      // bytes. This places the B byte in the red slot, so it is not the inverse of ToUint.
-      return Color.FromArgb(unchecked((byte)((value >> 24) & 0xFF)), unchecked((byte)((value >> 16) & 0xFF)), unchecked((byte)((value >> 8) & 0xFF)), unchecked((byte)((value & 0xFF))));
+      // Reads back what ToUint packs: alpha, blue, green and red from the high byte down.
+      return Color.FromArgb(unchecked((byte)((value >> 24) & 0xFF)), unchecked((byte)((value & 0xFF))), unchecked((byte)((value >> 8) & 0xFF)), unchecked((byte)((value >> 16) & 0xFF)));
     }
 
     #endregion //Conversion functions
