@@ -24,6 +24,10 @@ namespace Telvovel.velraLor.ProgressMonitor {
             ProgressReporter reporter,
             int parentHwnd)
         {
+            // A native host has no WPF application, whose dispatcher the view model hands the
+            // reporter's events to; this one stays for later calls.
+            if (Application.Current == null) new Application { ShutdownMode = ShutdownMode.OnExplicitShutdown };
+
             // Cancel is disabled, and the window closes by itself when the operation finishes.
             ViewModel model = new ViewModel(reporter) {
                 AllowCancel = false,
