@@ -3,6 +3,7 @@ using System.IO;
 using Telvovel.velraLor;
 using Telvovel.velraLor.ProjectDataStorage;
 using Telvovel.velraLor.ReferenceData;
+using Telvovel.velraLor.ReferenceData.ASHRAE62_1SpaceUsages;
 using Telvovel.velraLor.Reports;
 using Telvovel.velraLor.UnitsOfMeasure;
 
@@ -20,6 +21,7 @@ namespace Example
 
     static class Program
     {
+
         static void Main()
         {
             double litres = Units.EnglishToMetric(1000, UnitConversionIDs.CFM_TO_LPS);
@@ -53,6 +55,9 @@ namespace Example
             Console.WriteLine("Report header: " + document.HeaderText.TrimEnd().Replace("\n", " | "));
             Console.WriteLine("Report body: " + document.Body.Trim().Replace("\n", " | "));
             Console.WriteLine("Report footer: " + document.FooterText);
+
+            var usage = SpaceUsageTypes.GetSpaceUsage(VersionOf62_1.ASHRAE_Std_62_1_2022, UnitOfMeasureSystem.UNITS_IN_ENGLISH, 202201);
+            Console.WriteLine($"{Versions.Description(VersionOf62_1.ASHRAE_Std_62_1_2022)} '{usage.Name}': {usage.OA1.Quantity} cfm/person + {usage.OA2.Quantity} cfm/ft2");
 
             Console.WriteLine($"Water at 60 F: {WaterProperties.GetDensity(60):F4} lb/gal, {WaterProperties.GetSpecHtCpy(60):F3} BTU/(lb F)");
         }
