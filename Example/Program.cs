@@ -1,9 +1,11 @@
 using System;
 using System.IO;
+using System.Linq;
 using Telvovel.velraLor;
 using Telvovel.velraLor.ProjectDataStorage;
 using Telvovel.velraLor.ReferenceData;
 using Telvovel.velraLor.ReferenceData.ASHRAE62_1SpaceUsages;
+using Telvovel.velraLor.ReferenceData.ConstructionAssemblies;
 using Telvovel.velraLor.Reports;
 using Telvovel.velraLor.UnitsOfMeasure;
 
@@ -58,6 +60,11 @@ namespace Example
 
             var usage = SpaceUsageTypes.GetSpaceUsage(VersionOf62_1.ASHRAE_Std_62_1_2022, UnitOfMeasureSystem.UNITS_IN_ENGLISH, 202201);
             Console.WriteLine($"{Versions.Description(VersionOf62_1.ASHRAE_Std_62_1_2022)} '{usage.Name}': {usage.OA1.Quantity} cfm/person + {usage.OA2.Quantity} cfm/ft2");
+
+            var constructions = new ConstructionAssemblyDataRepository();
+            constructions.ReadVersionedAssemblies(VersionOf90_1.ASHRAE_Std_90_1_2019);
+            var wall = constructions.GetAssemblies(ConstructionAssemblyTypes.Wall, climateZone: 5).First();
+            Console.WriteLine($"{wall.Name}, climate zone {wall.ClimateZone}: U-{wall.OverallUValue}, layers {string.Join(", ", wall.LayerIDs)}");
 
             Console.WriteLine($"Water at 60 F: {WaterProperties.GetDensity(60):F4} lb/gal, {WaterProperties.GetSpecHtCpy(60):F3} BTU/(lb F)");
         }

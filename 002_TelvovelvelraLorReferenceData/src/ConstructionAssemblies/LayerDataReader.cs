@@ -60,7 +60,7 @@ namespace Telvovel.velraLor.ReferenceData.ConstructionAssemblies
       // Indexes run 0 to 10 in the order of the Map calls, so inserting a column in the file means
       // inserting a Map call at the same position.
       int field_counter = 0;
-      // Maps the columns by index, the file has no header.
+      // Maps the columns by index; the reader takes the first row of the file as its header.
       Map(l => l.ID).Index(field_counter++, -1);
       Map(l => l.Category).Index(field_counter++, -1);
       Map(l => l.EnglishName).Index(field_counter++, -1);
