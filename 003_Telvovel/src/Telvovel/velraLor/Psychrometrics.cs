@@ -71,12 +71,12 @@ namespace Telvovel.velraLor
 
         public static double EnthalpyFromDBSH(double fDryBulb, double fSpecHum)
         {
-            return 0.240 * fDryBulb + fSpecHum * (1061.0 + 0.444 * fDryBulb);
+            return PhysicalConstants.AirSpecificHeat * fDryBulb + fSpecHum * (1061.0 + 0.444 * fDryBulb);
         }
 
         public static double SpecHumFromDBEN(double fBaPres, double fDryBulb, double fEnth)
         {
-            return (fEnth - 0.240 * fDryBulb) / (1061.0 + 0.444 * fDryBulb);
+            return (fEnth - PhysicalConstants.AirSpecificHeat * fDryBulb) / (1061.0 + 0.444 * fDryBulb);
         }
 
         /// <summary>
@@ -87,10 +87,10 @@ namespace Telvovel.velraLor
         {
             if (fWetBulb < FreezingPoint)
             {
-                return ((1220.0 - 0.04 * fWetBulb) * fSASpecHum - 0.240 * (fDryBulb - fWetBulb))
+                return ((1220.0 - 0.04 * fWetBulb) * fSASpecHum - PhysicalConstants.AirSpecificHeat * (fDryBulb - fWetBulb))
                        / (1220.0 + 0.444 * fDryBulb - 0.48 * fWetBulb);
             }
-            return ((1093.0 - 0.556 * fWetBulb) * fSASpecHum - 0.240 * (fDryBulb - fWetBulb))
+            return ((1093.0 - 0.556 * fWetBulb) * fSASpecHum - PhysicalConstants.AirSpecificHeat * (fDryBulb - fWetBulb))
                    / (1093.0 + 0.444 * fDryBulb - fWetBulb);
         }
 
