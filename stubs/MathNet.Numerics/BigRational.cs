@@ -23,6 +23,8 @@ namespace MathNet.Numerics
 
         public bool IsOne => Numerator == 1 && Denominator == 1;
 
+        public bool IsZero => Numerator == 0;
+
         public static BigRational FromIntFraction(int numerator, int denominator) => new BigRational(numerator, denominator);
 
         private static int GreatestCommonDivisor(int a, int b) => b == 0 ? Math.Max(a, 1) : GreatestCommonDivisor(b, a % b);

@@ -42,6 +42,8 @@ namespace Telvovel.Tests.Base
         [InlineData(3.0, "3'")]
         [InlineData(5.0 + 6.99 / 12, "5' 7\"")]
         [InlineData(5.0 + 11.99 / 12, "6'")]
+        [InlineData(0.4175, "5\"")]
+        [InlineData(2.5842, "2' 7\"")]
         public void Format(double feet, string text)
         {
             Assert.Equal(text, FeetInches.FormatAsFeetAndInches(feet));

@@ -62,6 +62,11 @@ namespace Telvovel.Tests.Base
             Assert.Single(controller.GetValidFileListVB6().Cast<MRUEntry>());
             Assert.Throws<ArgumentOutOfRangeException>(() => controller.GetListEntryVB6(1));
 #pragma warning restore CS0618
+
+            // With no room at all the list empties and the new entry is still inserted.
+            controller.MRUList.MaxEntries = 0;
+            controller.MRUList.Add(a);
+            Assert.Equal(new[] { a }, controller.MRUList.Entries.Select(e => e.Filespec));
         }
 
         /// <summary>
@@ -121,13 +126,16 @@ namespace Telvovel.Tests.Base
             controller.AddFile(b);
 
             int listed = 0;
-            bool newVisible = true;
+            bool newVisible = true, fits = false;
             var button = ShowAndAnswer(controller, view =>
             {
                 var list = Find<ListView>(view, "fileList");
                 listed = list.Items.Count;
                 newVisible = Find<Button>(view, "newButton").Visible;
                 Assert.Equal("b.prj", list.Items[0].Text);
+                // With no saved size the three columns and the row of buttons fit.
+                fits = list.ClientSize.Width >= list.Columns.Cast<ColumnHeader>().Sum(c => c.Width)
+                    && Find<Button>(view, "helpButton").Top == Find<Button>(view, "openButton").Top;
                 list.Items[1].Selected = true;
                 view.Size = new System.Drawing.Size(640, 360);
                 Find<Button>(view, "openButton").PerformClick();
@@ -137,10 +145,17 @@ namespace Telvovel.Tests.Base
             Assert.Equal(a, selected);
             Assert.Equal(2, listed);
             Assert.False(newVisible);
+            Assert.True(fits);
             Assert.Equal(640, controller.DialogWidth);
             Assert.Equal(360, controller.DialogHeight);
 
-            button = ShowAndAnswer(controller, view => Find<Button>(view, "cancelButton").PerformClick(), out selected);
+            var shownSize = System.Drawing.Size.Empty;
+            button = ShowAndAnswer(controller, view =>
+            {
+                shownSize = view.Size;
+                Find<Button>(view, "cancelButton").PerformClick();
+            }, out selected);
+            Assert.Equal(new System.Drawing.Size(640, 360), shownSize);
             Assert.Equal(MRUButtons.Cancel, button);
             Assert.Equal("", selected);
 

@@ -29,6 +29,9 @@ namespace Telvovel.Tests.Base
             Assert.Equal(92.90304, Units.EnglishToMetric(1000, UnitConversionIDs.SQFT_TO_SQM), 6);
             Assert.Equal(47.19474, Units.EnglishToMetric(100, UnitConversionIDs.CFM_TO_LPS), 5);
             Assert.Equal(100, Units.MetricToEnglish(47.19474, UnitConversionIDs.CFM_TO_LPS), 5);
+            Assert.Equal(8.8983, Units.EnglishToMetric(1, UnitConversionIDs.BTUCUFT_TO_KCALM3), 4);
+            Assert.Equal(0.066571, Units.EnglishToMetric(1, UnitConversionIDs.BTUGAL_TO_KCALL), 6);
+            Assert.Equal(0.1393581, Units.EnglishToMetric(1, UnitConversionIDs.BTUHRGALF_TO_WLK), 6);
         }
 
         [Fact]
@@ -74,6 +77,13 @@ namespace Telvovel.Tests.Base
         {
             var info = new DimensionInfo { Min = new Airflow_CFM(0), Max = new Airflow_CFM(100) };
             Assert.Equal("CFM", CurrentUnits.LabelInCurrentUnits(info));
+
+            // Each incoming bound is checked against the other bound.
+            Assert.Throws<Exception>(() => info.Max = new Area(2));
+            Assert.Throws<Exception>(() => info.Min = new Temperature(2));
+            Assert.IsType<Airflow_CFM>(info.Max);
+            info.Max = new Airflow_CFM(200);
+            Assert.Equal(200f, info.Max.Quantity);
         }
 
         [Fact]

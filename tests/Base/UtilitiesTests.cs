@@ -17,6 +17,11 @@ namespace Telvovel.Tests.Base
             var names = new List<string> { "file10", "file2", "file1", "a" };
             names.Sort(new NaturalComparer());
             Assert.Equal(new[] { "a", "file1", "file2", "file10" }, names);
+
+            // Runs too long for an int still order by value, whatever their lengths.
+            names = new List<string> { "backup_20240102093000", "backup_20231231235959", "backup_999999999999", "backup_2" };
+            names.Sort(new NaturalComparer());
+            Assert.Equal(new[] { "backup_2", "backup_999999999999", "backup_20231231235959", "backup_20240102093000" }, names);
         }
 
         [Fact]
@@ -86,14 +91,19 @@ namespace Telvovel.Tests.Base
         class Item
         {
             public int Size { get; set; }
+            public string Name { get; set; }
         }
 
         [Fact]
         public void PropertyComparerSortsByPropertyInEitherDirection()
         {
             var property = TypeDescriptor.GetProperties(typeof(Item))["Size"];
-            var items = new List<Item> { new Item { Size = 2 }, new Item { Size = 3 }, new Item { Size = 1 } };
-            var comparer = new PropertyComparer<Item>(property, ListSortDirection.Ascending);
+            var items = new List<Item> { new Item { Size = 2, Name = "b" }, new Item { Size = 3, Name = "a" }, new Item { Size = 1, Name = "c" } };
+            var comparer = new PropertyComparer<Item>(TypeDescriptor.GetProperties(typeof(Item))["Name"], ListSortDirection.Descending);
+            items.Sort(comparer);
+            Assert.Equal(new[] { "c", "b", "a" }, items.Select(i => i.Name));
+            // The comparer follows the property that is set, here from a string to an int.
+            comparer.SetPropertyAndDirection(property, ListSortDirection.Ascending);
             items.Sort(comparer);
             Assert.Equal(new[] { 1, 2, 3 }, items.Select(i => i.Size));
             comparer.SetPropertyAndDirection(property, ListSortDirection.Descending);

@@ -230,8 +230,13 @@ namespace Telvovel.velraLor
             double fraction = fractionOnlyInches - inchesD;
 
             // The fraction is rounded to the nearest 1/32 inch; 0.99 rounds to 32/32, which is
-            // caught next.
+            // caught next, and 0.01 rounds to 0/32, which shows as no fraction.
             BigRational Res = BigRational.FromIntFraction((int) Math.Round(fraction * 32), 32);
+
+            if (Res.IsZero)
+            {
+                fraction = 0;
+            }
 
             if (Res.IsOne) // Fraction is one, meaning inches should be incremented before display
             {

@@ -12,7 +12,7 @@ namespace Telvovel.velraLor.DataStructures
     /// </summary>
     public class PropertyComparer<T> : IComparer<T>
     {
-        readonly IComparer comparer;
+        IComparer comparer;
 
 
         PropertyDescriptor propertyDescriptor;
@@ -23,14 +23,7 @@ namespace Telvovel.velraLor.DataStructures
 
         public PropertyComparer(PropertyDescriptor property, ListSortDirection direction)
         {
-            this.propertyDescriptor = property;
-            Type comparerForPropertyType =
-                typeof(Comparer<>).MakeGenericType(property.PropertyType);
-            this.comparer = (IComparer)comparerForPropertyType.InvokeMember(
-              "Default",
-              BindingFlags.Static | BindingFlags.GetProperty | BindingFlags.Public,
-              null, null, null);
-            this.SetListSortDirection(direction);
+            this.SetPropertyAndDirection(property, direction);
         }
 
 
@@ -54,6 +47,12 @@ namespace Telvovel.velraLor.DataStructures
         private void SetPropertyDescriptor(PropertyDescriptor descriptor)
         {
             this.propertyDescriptor = descriptor;
+            Type comparerForPropertyType =
+                typeof(Comparer<>).MakeGenericType(descriptor.PropertyType);
+            this.comparer = (IComparer)comparerForPropertyType.InvokeMember(
+              "Default",
+              BindingFlags.Static | BindingFlags.GetProperty | BindingFlags.Public,
+              null, null, null);
         }
 
 
@@ -65,8 +64,7 @@ namespace Telvovel.velraLor.DataStructures
 
 
         /// <summary>
-        /// Only the descriptor and the sign change. The comparer built for the constructor's
-        /// property type is kept.
+        /// The descriptor, the comparer for its property type and the sign all change.
         /// </summary>
         public void SetPropertyAndDirection(PropertyDescriptor descriptor,
                     ListSortDirection direction)

@@ -197,7 +197,7 @@ namespace Telvovel.velraLor.MRU
             // The oldest entries at the end are evicted until there is room, so at most MaxEntries
             // remain, for example 300 by default. If MaxEntries is 0 or less, the loop empties the
             // list and the new entry is still inserted.
-            while (Entries.Count() >= this.MaxEntries)
+            while (Entries.Count() > 0 && Entries.Count() >= this.MaxEntries)
                 Entries.RemoveAt(checked(Entries.Count - 1));
 
             // The newest entry goes first, which keeps the list ordered from most to least recent.

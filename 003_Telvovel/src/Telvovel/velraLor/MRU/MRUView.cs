@@ -23,6 +23,8 @@ namespace Telvovel.velraLor.MRU
             this.Text = this.ViewData.WindowTitle;
             this.MinimizeBox = false;
             this.ShowInTaskbar = false;
+            // By default the three columns and the row of buttons fit; a saved size still wins.
+            this.ClientSize = new System.Drawing.Size(640, 360);
             if (height > 0) this.Height = height;
             if (width > 0) this.Width = width;
 

@@ -72,9 +72,8 @@ public class DimensionInfo : INotifyPropertyChanged
                 return;
             }
 
-            // This compares the min and max already stored, before the incoming value replaces one
-            // of them. The new value is stored only if the current pair agrees on units.
-            this.CheckMinMaxUnits();
+            // The incoming min is checked against the stored max before it is stored.
+            CheckMinMaxUnits(value, this.max);
 
             this.min = value;
             // UnitsOfMeasure is read from Min, so listeners bound to it are told as well.
@@ -97,9 +96,8 @@ public class DimensionInfo : INotifyPropertyChanged
                 return;
             }
 
-            // As in Min, only the pair already stored is checked here. The incoming max is not
-            // compared against min.
-            this.CheckMinMaxUnits();
+            // As in Min, the incoming max is checked against the stored min.
+            CheckMinMaxUnits(this.min, value);
 
             this.max = value;
             this.RaisePropertyChanged(nameof(this.Max));
@@ -150,11 +148,11 @@ public class DimensionInfo : INotifyPropertyChanged
     ///     Checks the minimum maximum units.
     /// </summary>
     /// <exception cref="Exception">Min &amp; max must have the same units</exception>
-    private void CheckMinMaxUnits()
+    private static void CheckMinMaxUnits(DimensionedQuantity min, DimensionedQuantity max)
     {
         // If either bound is still null, the check passes. This lets the first of the two be
         // assigned freely.
-        if (this.max != null && this.min != null && this.max.UnitsOfMeasure != this.min.UnitsOfMeasure)
+        if (max != null && min != null && max.UnitsOfMeasure != min.UnitsOfMeasure)
         {
             throw new Exception("Min & max must have the same units");
         }

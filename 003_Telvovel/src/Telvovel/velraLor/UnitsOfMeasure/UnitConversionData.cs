@@ -204,7 +204,7 @@ public class UnitConversionData
             UnitConversionIDs.BTUCUFT_TO_KCALM3,
             new()
             {
-                EnglishToMetricMultiplier = 0.066571,
+                EnglishToMetricMultiplier = 8.898305,
                 EnglishLabel="BTU/cuft",
                 EnglishLabelExtended="BTU/ft³",
                 MetricLabel="kCal/m3",
@@ -216,7 +216,7 @@ public class UnitConversionData
             UnitConversionIDs.BTUGAL_TO_KCALL,
             new()
             {
-                EnglishToMetricMultiplier = 8.898305,
+                EnglishToMetricMultiplier = 0.066571,
                 EnglishLabel="BTU/gal",
                 EnglishLabelExtended="",
                 MetricLabel="kCal/L",
@@ -1199,7 +1199,7 @@ public class UnitConversionData
             UnitConversionIDs.BTUHRGALF_TO_WLK,
             new()
             {
-                EnglishToMetricMultiplier = 1.6225061669729,
+                EnglishToMetricMultiplier = 0.1393581412010,
                 EnglishLabel="BTU/(hr gal F)",
                 EnglishLabelExtended="BTU/(hr·gal·°F)",
                 MetricLabel="W/(L K)",
