@@ -53,7 +53,19 @@ namespace Telvovel.Tests.Storage
                 Assert.False(store.HasNeverBeenSaved);
                 Assert.False(store.IsDirty);
                 Assert.Equal("p.prj", store.Filename);
+                string edit = Path.Combine(store.WorkingFolder, "edit.txt");
+                File.WriteAllText(edit, "edit");
                 Assert.ThrowsAny<Exception>(() => store.SaveAs(file));
+
+                // The refused Save As leaves the project open with its edits; a free name then succeeds.
+                Assert.True(store.IsOpen);
+                Assert.Equal("edit", File.ReadAllText(edit));
+                store.SaveAs(Path.Combine(folder, "q.prj"));
+                Assert.Equal("q.prj", store.Filename);
+                Assert.False(store.IsDirty);
+                // A file deleted since the baseline makes the project dirty.
+                File.Delete(Path.Combine(store.WorkingFolder, "edit.txt"));
+                Assert.True(store.IsDirty);
             }
 
             Assert.True(ProjectDataStore.IsProjectFileValid(file));

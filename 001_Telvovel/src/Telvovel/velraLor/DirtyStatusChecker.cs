@@ -87,9 +87,8 @@ internal class DirtyStatusChecker {
 				return knownDirty = true;
 			}
 		}
-		// Only new files are caught here; a file removed since the baseline is not detected by
-		// this check.
-		if (files.Except(baselineFileList).Count() > 0) {
+		// A file added or removed since the baseline makes the project dirty.
+		if (files.Except(baselineFileList).Count() > 0 || baselineFileList.Except(files).Count() > 0) {
 			return knownDirty = true;
 		}
 		foreach (string item2 in files) {

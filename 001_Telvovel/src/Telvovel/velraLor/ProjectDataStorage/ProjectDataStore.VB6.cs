@@ -248,6 +248,10 @@ public partial class ProjectDataStore {
 			if (!IsOpen) {
 				throw new global::Telvovel.velraLor.ProjectDataStorage.Exceptions.IllegalOperationException("Project is not open");
 			}
+			// An existing file is refused before anything is copied or closed.
+			if (File.Exists(newFilespec) && !overwriteExisting) {
+				throw new global::Telvovel.velraLor.ProjectDataStorage.Exceptions.IllegalOperationException("Not saving over existing file " + newFilespec);
+			}
 			string text = Path.GetTempFileName();
 			File.Delete(text);
 			CreateNewContainer(text);
@@ -259,9 +263,6 @@ public partial class ProjectDataStore {
 			// The current container is closed before the old file is replaced or deleted.
 			Container.Close();
 			if (File.Exists(newFilespec)) {
-				if (!overwriteExisting) {
-					throw new global::Telvovel.velraLor.ProjectDataStorage.Exceptions.IllegalOperationException("Not saving over existing file " + newFilespec);
-				}
 				File.Delete(newFilespec);
 			}
 			File.Move(text, newFilespec);
