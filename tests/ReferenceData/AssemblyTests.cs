@@ -53,6 +53,7 @@ namespace Telvovel.Tests.ReferenceData
             Assert.Equal(new[] { 201302, 201303, 1, 6 }, repository.GetAssemblies(ConstructionAssemblyTypes.Wall, climateZone: 5).Select(a => a.ID));
             Assert.Equal(new[] { 201302, 201303, 1, 5, 6 }, repository.GetAssemblies(ConstructionAssemblyTypes.Wall, climateZone: 9).Select(a => a.ID));
             Assert.Equal(new[] { 201305 }, repository.GetAssemblies(ConstructionAssemblyTypes.Floor, WallAssemblyTypes.Mass, FloorAssemblyTypes.SteelJoist).Select(a => a.ID));
+            Assert.Equal(new[] { 201304 }, repository.GetAssemblies(ConstructionAssemblyTypes.Floor, floorType: FloorAssemblyTypes.Mass).Select(a => a.ID));
             Assert.Equal(new[] { 201301, 4 }, repository.GetAssemblies(ConstructionAssemblyTypes.Roof, WallAssemblyTypes.Mass).Select(a => a.ID));
             Assert.Single(repository.GetAssembliesCOM(ConstructionAssemblyTypes.Ceiling).Cast<ConstructionAssemblyRecord>());
             Assert.Throws<UnexpectedValueException>(() => repository.GetAssemblies((ConstructionAssemblyTypes)9));

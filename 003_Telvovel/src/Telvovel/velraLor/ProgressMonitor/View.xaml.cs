@@ -24,7 +24,7 @@ public partial class View : Window
         {
             try
             {
-                // Runs off the UI thread; the await resumes on it, so Close below is allowed.
+                // Runs off the UI thread; the await resumes on it, so the window may be closed below.
                 await Task.Run(ViewModel.OperationToTrack);
             }
             catch (Exception ex)
@@ -38,7 +38,12 @@ public partial class View : Window
                 if (ViewModel.AutomaticallyCloseWhenDone)
                 {
                     await Task.Delay(300);
-                    Close();
+                    // A window still shown closes as accepted, so that ShowDialog returns true; one
+                    // the user has already closed with its close box is left as it is.
+                    if (IsVisible)
+                    {
+                        DialogResult = true;
+                    }
                 }
             }
         }
