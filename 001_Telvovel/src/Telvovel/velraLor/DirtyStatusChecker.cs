@@ -79,7 +79,8 @@ internal class DirtyStatusChecker {
 		if (knownDirty) {
 			return true;
 		}
-		IEnumerable<string> files = WorkingFiles.Enumerate(WorkingFolder);
+		// One listing of the folder serves every check below.
+		List<string> files = WorkingFiles.Enumerate(WorkingFolder).ToList();
 		foreach (string item in files) {
 			// Any file written after the baseline moment counts as dirty even if its content is
 			// unchanged.
