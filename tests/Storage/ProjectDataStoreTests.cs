@@ -41,6 +41,10 @@ namespace Telvovel.Tests.Storage
             using (var store = NewStore("1"))
             {
                 store.CreateNew();
+                // A second new project deletes the first one's temporary file.
+                string scratch = store.Filespec;
+                store.CreateNew();
+                Assert.False(File.Exists(scratch));
                 Assert.True(store.IsOpen);
                 Assert.True(store.HasNeverBeenSaved);
                 Assert.False(store.IsDirty);
@@ -73,6 +77,8 @@ namespace Telvovel.Tests.Storage
             {
                 store.Open(file);
                 Assert.False(store.WasConverted);
+                // The data specification of the open, locked file can still be read.
+                Assert.Equal("App--1", store.GetDataSpecificationVB6(file).ToString());
                 Assert.Equal("one", File.ReadAllText(Path.Combine(store.WorkingFolder, "data.txt")));
                 store.SetDirtyTrue();
                 Assert.True(store.IsDirty);
@@ -169,6 +175,10 @@ namespace Telvovel.Tests.Storage
 
                 store.Open(file, performConversion: false);
                 Assert.Equal("App--1", store.ApplicationDataSpecification.ToString());
+
+                // A failed open leaves the store closed, not holding a disposed container.
+                Assert.ThrowsAny<Exception>(() => store.Open(Path.Combine(folder, "missing.prj")));
+                Assert.False(store.IsOpen);
             }
         }
 

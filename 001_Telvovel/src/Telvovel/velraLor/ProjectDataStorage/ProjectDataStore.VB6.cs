@@ -112,7 +112,7 @@ public partial class ProjectDataStore {
 	}
 
 	/// <summary>
-	/// Shared by Close and the constructor. A never-saved project lives in a temporary file, so
+	/// Shared by Close, Open and the constructor. A never-saved project lives in a temporary file, so
 	/// that file is deleted here.
 	/// </summary>
 	private void ResetInternalState() {
@@ -188,7 +188,9 @@ public partial class ProjectDataStore {
 	/// </summary>
 	public void Open(string filespec, bool performConversion = true) {
 		try {
-			Container?.Dispose();
+			// Closes what is open, deleting a never-saved project's temporary file, so that a
+			// failed open leaves the store closed.
+			ResetInternalState();
 			if (performConversion) {
 				var (container, wasConverted) = GetConvertedProjectToOpen(filespec);
 				Container = container;
@@ -347,11 +349,20 @@ public partial class ProjectDataStore {
 			File.Delete(text2);
 			IVersionConverter matchingConverter = VersionConverters.FindMatch(dataSpecification);
 			matchingConverter.ProgressReport += Converter_ProgressReport;
-			matchingConverter.Convert(text, text2);
-			matchingConverter.ProgressReport -= Converter_ProgressReport;
-			// Intermediate temp files are deleted; the caller's original file is never touched.
-			if (text != originalSourceFilespec && File.Exists(text)) {
-				File.Delete(text);
+			try {
+				matchingConverter.Convert(text, text2);
+			} catch {
+				// A failed step's partial output is deleted too.
+				if (File.Exists(text2)) {
+					File.Delete(text2);
+				}
+				throw;
+			} finally {
+				matchingConverter.ProgressReport -= Converter_ProgressReport;
+				// Intermediate temp files are deleted; the caller's original file is never touched.
+				if (text != originalSourceFilespec && File.Exists(text)) {
+					File.Delete(text);
+				}
 			}
 			text = text2;
 			dataSpecification = matchingConverter.DestDataSpecification;

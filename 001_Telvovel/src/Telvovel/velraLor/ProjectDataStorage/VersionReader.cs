@@ -24,7 +24,7 @@ internal static class VersionReader {
 	/// Reads the version straight from the zip without extracting the container.
 	/// </summary>
 	internal static int ReadVersionFromZipFile(string zipFilespec) {
-		using FileStream fileStream = new FileStream(zipFilespec, FileMode.Open);
+		using FileStream fileStream = new FileStream(zipFilespec, FileMode.Open, FileAccess.Read);
 		using ZipArchive archive = new ZipArchive(fileStream, ZipArchiveMode.Read);
 		ZipArchiveEntry entry = archive.GetEntry(VersionConstants.Filename);
 		if (entry == null) {

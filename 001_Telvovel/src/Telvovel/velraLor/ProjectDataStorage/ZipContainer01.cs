@@ -147,16 +147,25 @@ namespace Telvovel.velraLor.ProjectDataStorage
             Filespec = filespec;
 
             CreateContentDirectory();
-            // Unpack opens the archive itself, so the lock is taken only after extraction has
-            // finished.
-            ZipOperations.Unpack(Filespec, m_contentDirectory);
-            LockZipfile();
-            // Content is checked in this order: version, then required entries, then header parse.
-            // A bad version stops before the header is read.
-            if (VersionReader.ReadVersion(m_contentDirectory) != 1)
-                throw new UnknownContainerVersion("Cannot open a container file with version ≠ 1.");
-            PerformVerifications();
-            Header = HeaderReaderWriter<HeaderData>.ReadFromJSON(m_contentDirectory);
+            try
+            {
+                // Unpack opens the archive itself, so the lock is taken only after extraction has
+                // finished.
+                ZipOperations.Unpack(Filespec, m_contentDirectory);
+                LockZipfile();
+                // Content is checked in this order: version, then required entries, then header parse.
+                // A bad version stops before the header is read.
+                if (VersionReader.ReadVersion(m_contentDirectory) != 1)
+                    throw new UnknownContainerVersion("Cannot open a container file with version ≠ 1.");
+                PerformVerifications();
+                Header = HeaderReaderWriter<HeaderData>.ReadFromJSON(m_contentDirectory);
+            }
+            catch
+            {
+                // The caller gets no instance to dispose, so the lock and working folder go here.
+                Dispose();
+                throw;
+            }
         }
 
         private void CreateContentDirectory()

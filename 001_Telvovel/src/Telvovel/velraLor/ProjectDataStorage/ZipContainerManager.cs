@@ -64,7 +64,7 @@ namespace Telvovel.velraLor.ProjectDataStorage
         {
             // This skips BasicVerifications and reads only the header entry, without unpacking the
             // whole container.
-            using (FileStream fileStream = new FileStream(projectFilespec, FileMode.Open))
+            using (FileStream fileStream = new FileStream(projectFilespec, FileMode.Open, FileAccess.Read))
             using (ZipArchive archive = new ZipArchive(fileStream, ZipArchiveMode.Read))
             {
                 var headerEntry = archive.GetEntry(HeaderConstants.Filename);

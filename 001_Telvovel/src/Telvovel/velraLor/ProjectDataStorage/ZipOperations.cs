@@ -20,7 +20,7 @@ namespace Telvovel.velraLor.ProjectDataStorage
         {
             try
             {
-                using (var fileStream = new FileStream(fileToTest, FileMode.Open))
+                using (var fileStream = new FileStream(fileToTest, FileMode.Open, FileAccess.Read))
                 using (var archive = new ZipArchive(fileStream, ZipArchiveMode.Read))
                 {
                     // Extracts the smallest entry to force a real decompression at the lowest
@@ -29,9 +29,14 @@ namespace Telvovel.velraLor.ProjectDataStorage
                     if (firstEntry != null)
                     {
                         string tempFile = Path.GetTempFileName();
-                        firstEntry.ExtractToFile(tempFile, overwrite: true);
-
-                        File.Delete(tempFile);
+                        try
+                        {
+                            firstEntry.ExtractToFile(tempFile, overwrite: true);
+                        }
+                        finally
+                        {
+                            File.Delete(tempFile);
+                        }
                     }
                 }
             }
@@ -47,7 +52,7 @@ namespace Telvovel.velraLor.ProjectDataStorage
         {
             try
             {
-                using (var stream = new FileStream(zipFilespec, FileMode.Open))
+                using (var stream = new FileStream(zipFilespec, FileMode.Open, FileAccess.Read))
                 using (var archive = new ZipArchive(stream, ZipArchiveMode.Read))  // ZIP files are ZipArchives, if this points to something else exception
                 {
                     return archive.GetEntry(entryFilename) != null;
@@ -100,7 +105,7 @@ namespace Telvovel.velraLor.ProjectDataStorage
 
         public static ZipArchiveEntry GetVersionFileEntryFromZipFile(string zipFilespec)
         {
-            using (var stream = new FileStream(zipFilespec, FileMode.Open))
+            using (var stream = new FileStream(zipFilespec, FileMode.Open, FileAccess.Read))
             using (var archive = new ZipArchive(stream, ZipArchiveMode.Read))
                 return archive.GetEntry(VersionConstants.Filename);
         }

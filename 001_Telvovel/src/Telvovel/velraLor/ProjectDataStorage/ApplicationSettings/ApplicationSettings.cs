@@ -141,23 +141,19 @@ namespace Telvovel.velraLor.ProjectDataStorage.ApplicationSettings
         {
             try
             {
-                // Directory errors are ignored here. A failure then surfaces only as a failed
-                // write, which is swallowed too.
+                // Directory errors are ignored here. A failure then surfaces as a failed write,
+                // which reaches the caller.
                 Directory.CreateDirectory(GetFullFolderPath());
             }
             catch { }
 
-            try
-            {
-                var serializer = JsonSerializer.Create(JsonSettings);
+            var serializer = JsonSerializer.Create(JsonSettings);
 
-                using (StreamWriter sw = File.CreateText(filespec))
-                using (JsonTextWriter jsonWriter = new JsonTextWriter(sw))
-                {
-                    serializer.Serialize(jsonWriter, this);
-                }
+            using (StreamWriter sw = File.CreateText(filespec))
+            using (JsonTextWriter jsonWriter = new JsonTextWriter(sw))
+            {
+                serializer.Serialize(jsonWriter, this);
             }
-            catch { }
         }
 
         /// <summary>
