@@ -64,8 +64,11 @@ namespace Telvovel.Tests.ReferenceData
         {
             var helper = new ConstructionLayerDataRepositoryCOMHelper();
             var all = ConstructionLayerDataRepository.GetLayers(ConstructionAssemblyTypes.Wall).ToList();
-            Assert.Equal(12, all.Count);
+            // Roofing and floor coverings are not offered for walls.
+            Assert.Equal(10, all.Count);
             Assert.Equal(all.Select(l => l.Order).OrderBy(o => o), all.Select(l => l.Order));
+            Assert.DoesNotContain(ConstructionLayerDataRepository.GetLayers(ConstructionAssemblyTypes.Floor), l => l.Category == LayerCategories.Roofing);
+            Assert.Empty(ConstructionLayerDataRepository.GetLayers(ConstructionAssemblyTypes.Floor, LayerCategories.Roofing));
             Assert.Equal(new[] { 2, 3 }, helper.GetLayersCOM(ConstructionAssemblyTypes.Wall, LayerCategories.Insulation).Cast<LayerRecord>().Select(l => l.ID));
             Assert.Equal("1/2 in. Gypsum Board", helper.GetLayerRecord(1).EnglishName);
             Assert.Equal(2.29f, helper.GetLayerRecord(2).ThermalResistance);

@@ -82,10 +82,11 @@ namespace Telvovel.velraLor.ReferenceData.ConstructionAssemblies
 
         public static IEnumerable<LayerRecord> GetLayers(ConstructionAssemblyTypes assemblyType, LayerCategories category = LayerCategories.All)
         {
-            // OrderBy is stable, so layers with equal Order keep the order the reader returned
-            // them in.
-            if (category == LayerCategories.All) { return Layers.OrderBy(s => s.Order); }
-            return Layers.Where(s => s.Category == category).OrderBy(s => s.Order);
+            // Only layers of the categories offered for the type are returned. OrderBy is stable,
+            // so layers with equal Order keep the order the reader returned them in.
+            var offered = AvailableCategories[assemblyType];
+            if (category == LayerCategories.All) { return Layers.Where(s => offered.Contains(s.Category)).OrderBy(s => s.Order); }
+            return Layers.Where(s => s.Category == category && offered.Contains(s.Category)).OrderBy(s => s.Order);
         }
 
         public static LayerRecord GetLayerRecord(int id)
