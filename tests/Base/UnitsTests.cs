@@ -84,6 +84,12 @@ namespace Telvovel.Tests.Base
             Assert.IsType<Airflow_CFM>(info.Max);
             info.Max = new Airflow_CFM(200);
             Assert.Equal(200f, info.Max.Quantity);
+
+            // The combined format unifies differing IP and SI formats.
+            info.NumericFormat_IP = "F0";
+            info.NumericFormat_SI = "F1";
+            info.NumericFormat = "F2";
+            Assert.Equal("F2", info.NumericFormat);
         }
 
         [Fact]

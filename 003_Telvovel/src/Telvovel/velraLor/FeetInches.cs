@@ -65,6 +65,9 @@ namespace Telvovel.velraLor
             // Done after the feet pass, so "ft" is already gone before the "f" and "i"
             // replacements run.
             text = text.Replace(DQ, DQS).Replace("inches", DQS).Replace("inch", DQS).Replace("in.", DQS).Replace("in", DQS).Replace("i", DQS);
+            // A mark written apart from its number, as in "5 ft", is joined to it, so that it does
+            // not become a piece of its own.
+            text = Regex.Replace(text, $@"\s+([{SQ}{DQ}])", "$1");
 
             int sign = 1;
             // Only a leading minus sets the sign; every other hyphen below is treated as a
@@ -122,7 +125,7 @@ namespace Telvovel.velraLor
                 else
                 {
                     // 5 1/2
-                    success = TryMatch(p2, regexFi, out fraction);
+                    success = TryMatch(p2, regexFi, out fraction) && string.IsNullOrWhiteSpace(p3);
                 }
             }
             else if (TryMatch(p1, regexWi, out inches))

@@ -148,6 +148,9 @@ namespace Telvovel.velraLor.DataStructures
 
         private void AddRange(IEnumerable<T> other)
         {
+            // A grid with no columns has no cell for any item, and AssignIndexes would divide by
+            // zero.
+            if (this.ColumnCount == 0) return;
             var otherWithIndexes = this.AssignIndexes(other);
             var inSpace = this.WithinBounds(otherWithIndexes);
             this.AddRange(inSpace);

@@ -197,8 +197,9 @@ namespace Telvovel.velraLor.ProgressMonitor
         }
 
         /// <summary>
-        /// Root trackers keep "0"; each child appends "-" and its index in three hex digits, e.g.
-        /// "0-000-001". Sorting this string ordinally puts each child just after its parent.
+        /// A root tracker is given its place among the roots in three hex digits, e.g. "001"; each
+        /// child appends "-" and its index in three hex digits, e.g. "001-000-001". Sorting this
+        /// string ordinally puts each child just after its parent.
         /// </summary>
         private string sortOrder = "0";
         public string SortOrder
@@ -292,9 +293,8 @@ namespace Telvovel.velraLor.ProgressMonitor
         {
             if (value is double || value is float)
             {
-                // Unboxing a boxed double straight to float throws InvalidCastException, so only
-                // float input actually works here.
-                float percent = (float)value;
+                // Converted rather than unboxed, so that a boxed double works as well as a float.
+                float percent = System.Convert.ToSingle(value);
                 // A value equal to Cutoff counts as below it.
                 return (percent <= Cutoff) ? BelowCutoff : AboveCutoff;
             }
@@ -319,7 +319,7 @@ namespace Telvovel.velraLor.ProgressMonitor
             if (value is double || value is float)
             {
                 // This maps 0–100 percent to 0–1.
-                return (float)value / 100.0;
+                return System.Convert.ToDouble(value) / 100.0;
             }
 
             return DependencyProperty.UnsetValue;
@@ -452,6 +452,10 @@ namespace Telvovel.velraLor.ProgressMonitor
                 trackers.Add(newTracker);
                 if (e.ParentKey != null)
                     GetTrackerByID(e.ParentKey).Add(newTracker);
+                else
+                    // Each root takes its place among the roots, so that the children of different
+                    // roots sort under their own root.
+                    newTracker.SortOrder = $"{trackers.Count(t => t.Parent == null) - 1:X3}";
 
                 // The view is refreshed because SortOrder has just been set by the Add call and
                 // the custom sort must be re-applied.

@@ -439,8 +439,8 @@ namespace Telvovel.velraLor.Reports
         }
         using (Bitmap bitmap = new Bitmap(nWidth, nHeight))
         using (Pen blackPen = new Pen(SystemBrushes.GradientActiveCaption, nPenWidth))
+        using (Graphics g = Graphics.FromImage(bitmap))
         {
-          Graphics g = Graphics.FromImage(bitmap);
           Rectangle r = new Rectangle(0, 0, nWidth - nPenWidth, nHeight - nPenWidth);
           g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
           g.FillRectangle(Brushes.White, r);

@@ -171,9 +171,9 @@ public class DimensionInfo : INotifyPropertyChanged
             this.NumericFormat_SI == this.NumericFormat_IP ? this.NumericFormat_IP : throw new ArgumentException();
         set
         {
-            // Reading NumericFormat here means this setter throws whenever the IP and SI formats
-            // differ. Set them through NumericFormat_IP and NumericFormat_SI in that case.
-            if (string.Equals(this.NumericFormat, value, StringComparison.Ordinal))
+            // Each system's format is compared on its own, since the combined getter throws while
+            // the IP and SI formats differ.
+            if (string.Equals(this.NumericFormat_IP, value, StringComparison.Ordinal) && string.Equals(this.NumericFormat_SI, value, StringComparison.Ordinal))
             {
                 return;
             }
