@@ -2,49 +2,28 @@ using System;
 namespace Telvovel.velraLor.ProjectDataStorage.Exceptions
 {
     /// <summary>
-    /// Base of all container errors, so callers can catch them with one handler.
+    /// A separate hierarchy from ZipContainerException. A handler for one does not catch the other.
     /// </summary>
-    public abstract class ZipContainerException : Exception
+    public abstract class ProjectDataStoreException : Exception
     {
-        public ZipContainerException() : base() { }
-        public ZipContainerException(string message) : base(message) { }
-        public ZipContainerException(string message, Exception innerException) : base(message, innerException) { }
+        public ProjectDataStoreException() : base() { }
+        public ProjectDataStoreException(string message) : base(message) { }
     }
 
-    public class ContainerContentsInvalid : ZipContainerException
+    public class MismatchedApplicationIdentierException : ProjectDataStoreException
     {
-        public ContainerContentsInvalid(string message) : base(message) { }
+        public MismatchedApplicationIdentierException(string message) : base(message) { }
     }
 
-    public class UnknownContainerVersion : ZipContainerException
+
+    public class NoConverterFoundException : ProjectDataStoreException
     {
-        public UnknownContainerVersion(string message) : base(message) { }
+        public NoConverterFoundException(string message) : base(message) { }
     }
 
-    public class ZipException : ZipContainerException
-    {
-        public ZipException(string message) : base(message) { }
-    }
 
-    /// <summary>
-    /// Shares its name with System.IO.FileNotFoundException. Callers qualify it, as
-    /// ZipContainerManager does.
-    /// </summary>
-    public class FileNotFoundException : ZipContainerException
+    public class IllegalOperationException : ProjectDataStoreException
     {
-        public FileNotFoundException(string message) : base(message) { }
-    }
-
-    public class FileExistsException : ZipContainerException
-    {
-        public FileExistsException(string message) : base(message) { }
-    }
-
-    public class FileInUseException : ZipContainerException
-    {
-        /// <summary>
-        /// Carries no message. The type alone signals a file held by another process.
-        /// </summary>
-        public FileInUseException() : base() { }
+        public IllegalOperationException(string message) : base(message) { }
     }
 }
