@@ -78,7 +78,7 @@ namespace Telvovel.Tests.Storage
                 store.Open(file);
                 Assert.False(store.WasConverted);
                 // The data specification of the open, locked file can still be read.
-                Assert.Equal("App--1", store.GetDataSpecificationVB6(file).ToString());
+                Assert.Equal("App--1", store.GetDataSpecification(file).ToString());
                 Assert.Equal("one", File.ReadAllText(Path.Combine(store.WorkingFolder, "data.txt")));
                 store.SetDirtyTrue();
                 Assert.True(store.IsDirty);
@@ -151,7 +151,7 @@ namespace Telvovel.Tests.Storage
                 store.ProgressReporter = reporter;
                 store.VersionConverters.RegisterVersionConverter(new AppendingConverter("2", "3"));
                 store.VersionConverters.RegisterVersionConverter(new AppendingConverter("1", "2"));
-                Assert.True(store.VersionConverters.CanConvert(store.GetDataSpecificationVB6(file)));
+                Assert.True(store.VersionConverters.CanConvert(store.GetDataSpecification(file)));
 
                 store.Open(file);
                 Assert.True(store.WasConverted);

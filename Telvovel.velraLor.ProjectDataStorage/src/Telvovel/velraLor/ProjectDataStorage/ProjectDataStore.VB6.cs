@@ -141,11 +141,11 @@ public partial class ProjectDataStore {
 		return IsProjectFileValid(filespec);
 	}
 
-	[Obsolete("For COM interop only")]
 	public IReadOnlyDataSpecification GetDataSpecification(string projectFile) {
 		return ZipContainerManager.GetDataSpecification(projectFile);
 	}
 
+	[Obsolete("For COM interop only")]
 	public IReadOnlyDataSpecification GetDataSpecificationVB6(string projectFile) {
 		return GetDataSpecification(projectFile);
 	}
