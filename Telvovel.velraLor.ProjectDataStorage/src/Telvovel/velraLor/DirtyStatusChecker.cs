@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
-using Telvovel.velraLor;
 
 namespace Telvovel.velraLor;
 
@@ -12,17 +11,17 @@ namespace Telvovel.velraLor;
 /// checks first and hashing last.
 /// </summary>
 internal class DirtyStatusChecker {
-	private string workingFolder;
+	private string workingFolder = "";
 
 	private bool knownDirty;
 
 	private DateTime baselineTime;
 
-	private IEnumerable<string> baselineFileList;
+	private IEnumerable<string> baselineFileList = Enumerable.Empty<string>();
 
-	private Dictionary<string, long> baselineFileSizes;
+	private Dictionary<string, long> baselineFileSizes = new Dictionary<string, long>();
 
-	private Dictionary<string, byte[]> baselineFileHashes;
+	private Dictionary<string, byte[]> baselineFileHashes = new Dictionary<string, byte[]>();
 
 	public string WorkingFolder {
 		get {
@@ -55,15 +54,15 @@ internal class DirtyStatusChecker {
 	private void StoreBaselineFileSizes() {
 		// Cleared first so entries for files deleted since the previous baseline do not linger.
 		baselineFileSizes.Clear();
-		foreach (string item in WorkingFiles.Enumerate(WorkingFolder)) {
-			baselineFileSizes[item] = new FileInfo(item).Length;
+		foreach (string file in WorkingFiles.Enumerate(WorkingFolder)) {
+			baselineFileSizes[file] = new FileInfo(file).Length;
 		}
 	}
 
 	private void StoreBaselineFileHashes() {
 		using MD5 md5 = MD5.Create();
-		foreach (string item in WorkingFiles.Enumerate(WorkingFolder)) {
-			baselineFileHashes[item] = CreateFileHash(item, md5);
+		foreach (string file in WorkingFiles.Enumerate(WorkingFolder)) {
+			baselineFileHashes[file] = CreateFileHash(file, md5);
 		}
 	}
 
@@ -81,10 +80,10 @@ internal class DirtyStatusChecker {
 		}
 		// One listing of the folder serves every check below.
 		List<string> files = WorkingFiles.Enumerate(WorkingFolder).ToList();
-		foreach (string item in files) {
+		foreach (string file in files) {
 			// Any file written after the baseline moment counts as dirty even if its content is
 			// unchanged.
-			if (File.GetLastWriteTime(item) > baselineTime) {
+			if (File.GetLastWriteTime(file) > baselineTime) {
 				return knownDirty = true;
 			}
 		}
@@ -92,16 +91,16 @@ internal class DirtyStatusChecker {
 		if (files.Except(baselineFileList).Count() > 0 || baselineFileList.Except(files).Count() > 0) {
 			return knownDirty = true;
 		}
-		foreach (string item2 in files) {
+		foreach (string file in files) {
 			// Safe to index because the check above guarantees every current file was in the
 			// baseline.
-			if (baselineFileSizes[item2] != new FileInfo(item2).Length) {
+			if (baselineFileSizes[file] != new FileInfo(file).Length) {
 				return knownDirty = true;
 			}
 		}
 		using (MD5 md5 = MD5.Create()) {
-			foreach (string item3 in files) {
-				if (!baselineFileHashes[item3].SequenceEqual(CreateFileHash(item3, md5))) {
+			foreach (string file in files) {
+				if (!baselineFileHashes[file].SequenceEqual(CreateFileHash(file, md5))) {
 					return knownDirty = true;
 				}
 			}
@@ -111,12 +110,5 @@ internal class DirtyStatusChecker {
 
 	public void SetDirtyTrue() {
 		knownDirty = true;
-	}
-
-	public DirtyStatusChecker() {
-		baselineFileList = Enumerable.Empty<string>();
-		baselineFileSizes = new Dictionary<string, long>();
-		baselineFileHashes = new Dictionary<string, byte[]>();
-		workingFolder = "";
 	}
 }

@@ -11,9 +11,9 @@ namespace Telvovel.velraLor.ProjectDataStorage;
 [Guid("C364FA7C-9A46-4ED4-859B-CE78B30FEACC")]
 [ComVisible(true)]
 public class ApplicationVersion {
-	private string identifier;
+	private string identifier = "";
 
-	private string version;
+	private string version = "";
 
 	public string Identifier {
 		get {
@@ -34,36 +34,23 @@ public class ApplicationVersion {
 	}
 
 	public ApplicationVersion() {
-		identifier = "";
-		version = "";
 	}
 
 	/// <summary>
 	/// Fields start empty and are then set through the properties.
 	/// </summary>
-	public ApplicationVersion(string identifier1, string version1) {
-		identifier = "";
-		version = "";
-		Identifier = identifier1;
-		Version = version1;
+	public ApplicationVersion(string identifier, string version) {
+		Identifier = identifier;
+		Version = version;
 	}
 
 	public ApplicationVersion(ApplicationVersion other) {
-		identifier = "";
-		version = "";
 		Identifier = other.Identifier;
 		Version = other.Version;
 	}
 
 	public override bool Equals(object obj) {
-		if (obj == null) {
-			return false;
-		}
-		if (!(obj is ApplicationVersion)) {
-			return false;
-		}
-		ApplicationVersion applicationVersion = (ApplicationVersion)obj;
-		return applicationVersion.Identifier == Identifier && applicationVersion.Version == Version;
+		return obj is ApplicationVersion other && other.Identifier == Identifier && other.Version == Version;
 	}
 
 	public static bool operator ==(ApplicationVersion a, ApplicationVersion b) {

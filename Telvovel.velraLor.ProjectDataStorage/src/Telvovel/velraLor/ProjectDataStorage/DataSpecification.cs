@@ -30,9 +30,8 @@ public class DataSpecification : IReadOnlyDataSpecification, IEquatable<IReadOnl
 	}
 
 	public override bool Equals(object obj) {
-		IReadOnlyDataSpecification other;
 		// Any IReadOnlyDataSpecification implementation can compare equal, not only this class.
-		return (other = obj as IReadOnlyDataSpecification) != null && Equals(other);
+		return obj is IReadOnlyDataSpecification other && Equals(other);
 	}
 
 	public void CopyFrom(IReadOnlyDataSpecification other) {

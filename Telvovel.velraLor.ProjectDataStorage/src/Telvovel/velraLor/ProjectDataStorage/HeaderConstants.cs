@@ -4,9 +4,5 @@ internal static class HeaderConstants {
 	/// <summary>
 	/// Name of the header JSON file in the working folder.
 	/// </summary>
-	internal static readonly string Filename;
-
-	static HeaderConstants() {
-		Filename = "header.json";
-	}
+	internal static readonly string Filename = "header.json";
 }

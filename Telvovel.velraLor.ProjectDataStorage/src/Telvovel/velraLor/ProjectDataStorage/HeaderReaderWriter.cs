@@ -31,15 +31,15 @@ internal static class HeaderReaderWriter<HeaderType> {
 	/// </summary>
 	private static JsonSerializerSettings Settings {
 		get {
-			JsonSerializerSettings jsonSerializerSettings = new JsonSerializerSettings();
-			jsonSerializerSettings.Formatting = Formatting.Indented;
-			// Any unknown JSON member makes deserialization fail instead of being silently
-			// ignored.
-			jsonSerializerSettings.MissingMemberHandling = MissingMemberHandling.Error;
-			// Dates are converted to UTC so LastModified compares the same in every time zone.
-			jsonSerializerSettings.DateTimeZoneHandling = DateTimeZoneHandling.Utc;
-			jsonSerializerSettings.DateParseHandling = DateParseHandling.DateTime;
-			return jsonSerializerSettings;
+			return new JsonSerializerSettings {
+				Formatting = Formatting.Indented,
+				// Any unknown JSON member makes deserialization fail instead of being silently
+				// ignored.
+				MissingMemberHandling = MissingMemberHandling.Error,
+				// Dates are converted to UTC so LastModified compares the same in every time zone.
+				DateTimeZoneHandling = DateTimeZoneHandling.Utc,
+				DateParseHandling = DateParseHandling.DateTime
+			};
 		}
 	}
 }

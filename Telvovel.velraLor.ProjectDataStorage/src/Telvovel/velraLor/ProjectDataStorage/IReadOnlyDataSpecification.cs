@@ -7,7 +7,7 @@ namespace Telvovel.velraLor.ProjectDataStorage;
 
 [Guid("8BD5A98E-0D1F-423E-A8CA-AC3670C4F7C1")]
 [InterfaceType(ComInterfaceType.InterfaceIsDual)]
-[ComVisible(visibility: true)]
+[ComVisible(true)]
 public interface IReadOnlyDataSpecification :
     IEquatable<IReadOnlyDataSpecification>
 { // IReadOnlyDataSpecification.

@@ -7,7 +7,7 @@ namespace Telvovel.velraLor.ProjectDataStorage;
 
 [Guid("7FCDAA50-F803-4AE5-BAA6-E42BF632AB60")]
 [InterfaceType(ComInterfaceType.InterfaceIsDual)]
-[ComVisible(visibility: true)]
+[ComVisible(true)]
 public interface IVersionConverter
 { // IVersionConverter.
 

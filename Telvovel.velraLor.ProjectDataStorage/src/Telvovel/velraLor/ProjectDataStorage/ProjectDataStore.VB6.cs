@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Runtime.InteropServices;
 using Microsoft.VisualBasic.FileIO;
+using Telvovel.velraLor.ProjectDataStorage.Exceptions;
 
 namespace Telvovel.velraLor.ProjectDataStorage;
 
@@ -53,7 +54,7 @@ public partial class ProjectDataStore {
 		get {
 			string applicationDataFolder = Container?.ApplicationDataFolder;
 			if (applicationDataFolder == null) {
-				throw new global::Telvovel.velraLor.ProjectDataStorage.Exceptions.IllegalOperationException("Cannot access working folder if project is not open");
+				throw new IllegalOperationException("Cannot access working folder if project is not open");
 			}
 			return applicationDataFolder;
 		}
@@ -152,15 +153,14 @@ public partial class ProjectDataStore {
 
 	public void CreateNew() {
 		try {
-			string newFilespec = "";
 			// Only a unique path is wanted; the empty temp file is deleted so the container can be
 			// created there.
-			newFilespec = Path.GetTempFileName();
+			string newFilespec = Path.GetTempFileName();
 			File.Delete(newFilespec);
 			CreateNewContainer(newFilespec);
 			OpenAsNew(newFilespec);
-		} catch (Exception value) {
-			throw ExceptionExtensions.FormatForVB6(value);
+		} catch (Exception ex) {
+			throw ExceptionExtensions.FormatForVB6(ex);
 		}
 	}
 
@@ -171,8 +171,8 @@ public partial class ProjectDataStore {
 		try {
 			Open(filespec, performConversion: true);
 			HasNeverBeenSaved = true;
-		} catch (Exception value) {
-			throw ExceptionExtensions.FormatForVB6(value);
+		} catch (Exception ex) {
+			throw ExceptionExtensions.FormatForVB6(ex);
 		}
 	}
 
@@ -209,36 +209,36 @@ public partial class ProjectDataStore {
 			dirtyStatusChecker.WorkingFolder = WorkingFolder;
 			dirtyStatusChecker.ResetBaseline();
 			IsOpen = true;
-		} catch (Exception value) {
-			throw ExceptionExtensions.FormatForVB6(value);
+		} catch (Exception ex) {
+			throw ExceptionExtensions.FormatForVB6(ex);
 		}
 	}
 
 	public void Save() {
 		try {
 			if (!IsOpen) {
-				throw new global::Telvovel.velraLor.ProjectDataStorage.Exceptions.IllegalOperationException("Project is not open");
+				throw new IllegalOperationException("Project is not open");
 			}
 			if (HasNeverBeenSaved) {
 				throw new ArgumentException("Has not been saved previously - use SaveAs()");
 			}
 			// A ".prior" copy of the old file is kept while saving and removed only if the saved
 			// file exists afterwards.
-			string text = Filespec + ".prior";
-			if (File.Exists(text)) {
-				File.Delete(text);
+			string priorFilespec = Filespec + ".prior";
+			if (File.Exists(priorFilespec)) {
+				File.Delete(priorFilespec);
 			}
 			if (File.Exists(Filespec)) {
-				File.Copy(Filespec, text);
+				File.Copy(Filespec, priorFilespec);
 			}
 			Container.Save();
 			if (File.Exists(Filespec)) {
-				File.Delete(text);
+				File.Delete(priorFilespec);
 			}
 			dirtyStatusChecker.ResetBaseline();
 			HasNeverBeenSaved = false;
-		} catch (Exception value) {
-			throw ExceptionExtensions.FormatForVB6(value);
+		} catch (Exception ex) {
+			throw ExceptionExtensions.FormatForVB6(ex);
 		}
 	}
 
@@ -248,34 +248,34 @@ public partial class ProjectDataStore {
 	public void SaveAs(string newFilespec, bool overwriteExisting = false) {
 		try {
 			if (!IsOpen) {
-				throw new global::Telvovel.velraLor.ProjectDataStorage.Exceptions.IllegalOperationException("Project is not open");
+				throw new IllegalOperationException("Project is not open");
 			}
 			// An existing file is refused before anything is copied or closed.
 			if (File.Exists(newFilespec) && !overwriteExisting) {
-				throw new global::Telvovel.velraLor.ProjectDataStorage.Exceptions.IllegalOperationException("Not saving over existing file " + newFilespec);
+				throw new IllegalOperationException("Not saving over existing file " + newFilespec);
 			}
-			string text = Path.GetTempFileName();
-			File.Delete(text);
-			CreateNewContainer(text);
-			using (IContainerFile container = OpenContainer(text)) {
-				FileSystem.CopyDirectory(Container.ApplicationDataFolder, container.ApplicationDataFolder);
-				container.Save();
-				container.Close();
+			string tempFilespec = Path.GetTempFileName();
+			File.Delete(tempFilespec);
+			CreateNewContainer(tempFilespec);
+			using (IContainerFile copy = OpenContainer(tempFilespec)) {
+				FileSystem.CopyDirectory(Container.ApplicationDataFolder, copy.ApplicationDataFolder);
+				copy.Save();
+				copy.Close();
 			}
 			// The current container is closed before the old file is replaced or deleted.
 			Container.Close();
 			if (File.Exists(newFilespec)) {
 				File.Delete(newFilespec);
 			}
-			File.Move(text, newFilespec);
+			File.Move(tempFilespec, newFilespec);
 			// A never-saved source was a temporary file and is deleted once the copy is in place.
 			if (HasNeverBeenSaved) {
 				File.Delete(Filespec);
 			}
 			// Reopening resets the dirty baseline and marks the project as saved.
 			Open(newFilespec);
-		} catch (Exception value) {
-			throw ExceptionExtensions.FormatForVB6(value);
+		} catch (Exception ex) {
+			throw ExceptionExtensions.FormatForVB6(ex);
 		}
 	}
 
@@ -290,8 +290,8 @@ public partial class ProjectDataStore {
 	public void Close() {
 		try {
 			ResetInternalState();
-		} catch (Exception value) {
-			throw ExceptionExtensions.FormatForVB6(value);
+		} catch (Exception ex) {
+			throw ExceptionExtensions.FormatForVB6(ex);
 		}
 	}
 
@@ -305,8 +305,8 @@ public partial class ProjectDataStore {
 					return false;
 				}
 				return dirtyStatusChecker.IsDirty();
-			} catch (Exception value) {
-				throw ExceptionExtensions.FormatForVB6(value);
+			} catch (Exception ex) {
+				throw ExceptionExtensions.FormatForVB6(ex);
 			}
 		}
 	}
@@ -316,19 +316,19 @@ public partial class ProjectDataStore {
 			if (IsOpen) {
 				dirtyStatusChecker.ResetBaseline();
 			}
-		} catch (Exception value) {
-			throw ExceptionExtensions.FormatForVB6(value);
+		} catch (Exception ex) {
+			throw ExceptionExtensions.FormatForVB6(ex);
 		}
 	}
 
 	public void SetDirtyTrue() {
 		try {
 			if (!IsOpen) {
-				throw new global::Telvovel.velraLor.ProjectDataStorage.Exceptions.IllegalOperationException("Project is not open");
+				throw new IllegalOperationException("Project is not open");
 			}
 			dirtyStatusChecker.SetDirtyTrue();
-		} catch (Exception value) {
-			throw ExceptionExtensions.FormatForVB6(value);
+		} catch (Exception ex) {
+			throw ExceptionExtensions.FormatForVB6(ex);
 		}
 	}
 
@@ -340,37 +340,36 @@ public partial class ProjectDataStore {
 	/// file. Throws when no converter matches, and loops forever if converters form a cycle.
 	/// </summary>
 	private (IContainerFile, bool) GetConvertedProjectToOpen(string originalSourceFilespec) {
-		bool item = false;
-		string text = originalSourceFilespec;
-		IReadOnlyDataSpecification dataSpecification = ZipContainerManager.GetDataSpecification(text);
+		bool wasConverted = false;
+		string sourceFilespec = originalSourceFilespec;
+		IReadOnlyDataSpecification dataSpecification = ZipContainerManager.GetDataSpecification(sourceFilespec);
 		while (!dataSpecification.Equals(ApplicationDataSpecification)) {
-			item = true;
-			string text2 = Path.GetTempFileName();
-			File.Delete(text2);
+			wasConverted = true;
+			string convertedFilespec = Path.GetTempFileName();
+			File.Delete(convertedFilespec);
 			IVersionConverter matchingConverter = VersionConverters.FindMatch(dataSpecification);
 			matchingConverter.ProgressReport += Converter_ProgressReport;
 			try {
-				matchingConverter.Convert(text, text2);
+				matchingConverter.Convert(sourceFilespec, convertedFilespec);
 			} catch {
 				// A failed step's partial output is deleted too.
-				if (File.Exists(text2)) {
-					File.Delete(text2);
+				if (File.Exists(convertedFilespec)) {
+					File.Delete(convertedFilespec);
 				}
 				throw;
 			} finally {
 				matchingConverter.ProgressReport -= Converter_ProgressReport;
 				// Intermediate temp files are deleted; the caller's original file is never touched.
-				if (text != originalSourceFilespec && File.Exists(text)) {
-					File.Delete(text);
+				if (sourceFilespec != originalSourceFilespec && File.Exists(sourceFilespec)) {
+					File.Delete(sourceFilespec);
 				}
 			}
-			text = text2;
+			sourceFilespec = convertedFilespec;
 			dataSpecification = matchingConverter.DestDataSpecification;
 		}
-		string item2 = text;
-		IContainerFile containerFile = OpenContainer(item2);
+		IContainerFile containerFile = OpenContainer(sourceFilespec);
 		WorkingFiles.CleanupFileAttributes(containerFile.ApplicationDataFolder);
-		return (containerFile, item);
+		return (containerFile, wasConverted);
 	}
 
 	private void Converter_ProgressReport(object sender, EventArgs e) {

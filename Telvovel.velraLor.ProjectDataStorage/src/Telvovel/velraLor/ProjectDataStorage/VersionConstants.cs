@@ -4,9 +4,5 @@ internal static class VersionConstants {
 	/// <summary>
 	/// Name of the version text file in the container.
 	/// </summary>
-	internal static readonly string Filename;
-
-	static VersionConstants() {
-		Filename = "version.txt";
-	}
+	internal static readonly string Filename = "version.txt";
 }

@@ -20,16 +20,16 @@ public class VersionConverters {
 	public void RegisterVersionConverter(IVersionConverter versionConverter) {
 		try {
 			Converters.Add(versionConverter);
-		} catch (Exception value) {
-			throw ExceptionExtensions.FormatForVB6(value);
+		} catch (Exception ex) {
+			throw ExceptionExtensions.FormatForVB6(ex);
 		}
 	}
 
 	public void UnregisterVersionConverter(IVersionConverter versionConverter) {
 		try {
 			Converters.Remove(versionConverter);
-		} catch (Exception value) {
-			throw ExceptionExtensions.FormatForVB6(value);
+		} catch (Exception ex) {
+			throw ExceptionExtensions.FormatForVB6(ex);
 		}
 	}
 
@@ -37,23 +37,23 @@ public class VersionConverters {
 	/// When several converters accept the same source, the one registered first wins.
 	/// </summary>
 	internal IVersionConverter FindMatch(IReadOnlyDataSpecification sourceDataSpecification) {
-		IEnumerable<IVersionConverter> enumerable = Converters.Where((IVersionConverter v) => v.CanConvert(sourceDataSpecification));
+		IEnumerable<IVersionConverter> matches = Converters.Where(v => v.CanConvert(sourceDataSpecification));
 		// Throws NoConverterFoundException when nothing matches, ending the conversion chain.
-		if (!enumerable.Any()) {
+		if (!matches.Any()) {
 			throw new NoConverterFoundException($"There is no converter registered to convert a project from [{sourceDataSpecification}]");
 		}
-		return enumerable.First();
+		return matches.First();
 	}
 
 	/// <summary>
 	/// Lets callers check in advance, avoiding the exception FindMatch would throw.
 	/// </summary>
 	public bool CanConvert(IReadOnlyDataSpecification sourceDataSpecification) {
-		return Converters.Any((IVersionConverter v) => v.CanConvert(sourceDataSpecification));
+		return Converters.Any(v => v.CanConvert(sourceDataSpecification));
 	}
 
 	public override string ToString() {
-		return string.Join(Environment.NewLine, Converters.Select((IVersionConverter v) => v.ToString()));
+		return string.Join(Environment.NewLine, Converters.Select(v => v.ToString()));
 	}
 
 	public VersionConverters() {

@@ -32,9 +32,9 @@ internal static class VersionReader {
 		}
 		using StreamReader streamReader = new StreamReader(entry.Open());
 		// Only the first line is parsed, unlike ReadVersion, which parses the whole file text.
-		string s = streamReader.ReadLine();
+		string firstLine = streamReader.ReadLine();
 		streamReader.Close();
-		if (!int.TryParse(s, out var result)) {
+		if (!int.TryParse(firstLine, out var result)) {
 			throw new ContainerContentsInvalid("'" + VersionConstants.Filename + "' file format is invalid");
 		}
 		return result;
