@@ -1,5 +1,4 @@
 using MathNet.Numerics;
-using Telvovel.velraLor;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
@@ -39,15 +38,12 @@ namespace Telvovel.velraLor
             var feet = @"([0-9]+)";
             var inches = @"([0-9]+)";
             var fraction = @"([0-9]+/[0-9]+)";
-            var integer = $"{feet}";
-            var posInt = $"{inches}";
-            var posDub = $"{fraction}";
             var optFeet = $"{whitespace}'?";
             var optInch = $"{whitespace}\"?";
 
-            var expWf = initialSpace + integer + optFeet + finalSpace; ;
-            var expWi = initialSpace + posInt + optInch + finalSpace;
-            var expFi = initialSpace + posDub + optInch + finalSpace;
+            var expWf = initialSpace + feet + optFeet + finalSpace;
+            var expWi = initialSpace + inches + optInch + finalSpace;
+            var expFi = initialSpace + fraction + optInch + finalSpace;
 
             regexWf = new Regex(expWf, RegexOptions.Compiled);
             regexWi = new Regex(expWi, RegexOptions.Compiled);
@@ -170,17 +166,15 @@ namespace Telvovel.velraLor
                 return true; // Important
             }
 
-            double result2;
-            if (part.Contains('/') && ParseFraction(part, out result2))
+            if (part.Contains('/') && ParseFraction(part, out double fractionValue))
             {
-                result = result2 * factor;
+                result = fractionValue * factor;
                 return true;
             }
 
-            double result3;
-            if (double.TryParse(part, out result3) && result3 >= 0)
+            if (double.TryParse(part, out double number) && number >= 0)
             {
-                result = result3 * factor;
+                result = number * factor;
                 return true;
             }
 
@@ -221,7 +215,7 @@ namespace Telvovel.velraLor
 
         public static string FormatAsFeetAndInches(double value)
         {
-            string sa = value < 0 ? "-" : "";
+            string minus = value < 0 ? "-" : "";
             value = Math.Abs(value);
 
             var feetD = Math.Truncate(value);
@@ -234,17 +228,17 @@ namespace Telvovel.velraLor
 
             // The fraction is rounded to the nearest 1/32 inch; 0.99 rounds to 32/32, which is
             // caught next, and 0.01 rounds to 0/32, which shows as no fraction.
-            BigRational Res = BigRational.FromIntFraction((int) Math.Round(fraction * 32), 32);
+            BigRational inchFraction = BigRational.FromIntFraction((int) Math.Round(fraction * 32), 32);
 
-            if (Res.IsZero)
+            if (inchFraction.IsZero)
             {
                 fraction = 0;
             }
 
-            if (Res.IsOne) // Fraction is one, meaning inches should be incremented before display
+            if (inchFraction.IsOne) // Fraction is one, meaning inches should be incremented before display
             {
                 inchesD++;
-                Res = BigRational.Zero;
+                inchFraction = BigRational.Zero;
                 fraction = 0;
             }
 
@@ -262,33 +256,33 @@ namespace Telvovel.velraLor
                 {
                     if (fraction > 0)
                     {
-                        return $"{sa}{feetD}' {inchesD} {Res}\"";
+                        return $"{minus}{feetD}' {inchesD} {inchFraction}\"";
                     }
 
-                    return $"{sa}{feetD}' {inchesD}\"";
+                    return $"{minus}{feetD}' {inchesD}\"";
                 }
 
                 if (fraction > 0)
                 {
-                    return $"{sa}{feetD}' {Res}\"";
+                    return $"{minus}{feetD}' {inchFraction}\"";
                 }
 
-                return $"{sa}{feetD}'";
+                return $"{minus}{feetD}'";
             }
 
             if (inchesD > 0.0)
             {
                 if (fraction > 0)
                 {
-                    return $"{sa}{inchesD} {Res}\"";
+                    return $"{minus}{inchesD} {inchFraction}\"";
                 }
 
-                return $"{sa}{inchesD}\"";
+                return $"{minus}{inchesD}\"";
             }
 
             if (fraction > 0)
             {
-                return $"{sa}{Res}\"";
+                return $"{minus}{inchFraction}\"";
             }
 
             // A value that rounds to nothing shows "0'" with no minus sign.
