@@ -11,7 +11,7 @@ namespace Telvovel.velraLor.ReferenceData
         /// Product of water density and specific heat expressed in watt-hours per cubic foot per
         /// degree Fahrenheit.
         /// </summary>
-        public const double RHOCPK_WATER = .500448; // watt hours/ ft^3 -deg Fahrenheit, www.engineeringtoolbox.com
+        public const double RHOCPK_WATER = PhysicalConstants.Water_RHO_CP_K; // watt hours/ ft^3 -deg Fahrenheit, www.engineeringtoolbox.com
 
         /// <summary>
         /// Both arrays hold this many points; the search loop in GetSpecHtCpy assumes NUMTEMPS - 1

@@ -70,7 +70,7 @@ namespace Telvovel.velraLor.MRU
                 this.DialogWidth = dialog.Width;
 
                 return ViewData.ButtonClicked;
-            };
+            }
         }
 
         private string GetSelectedFilespec()
@@ -133,7 +133,7 @@ namespace Telvovel.velraLor.MRU
         /// </summary>
         /// <param name="index"></param>
         /// <returns></returns>
-        [global::System.Obsolete("For COM interop only")]
+        [Obsolete("For COM interop only")]
         [ComVisible(true)]
         public MRUEntry GetListEntryVB6(int index)
         {
@@ -145,7 +145,7 @@ namespace Telvovel.velraLor.MRU
         /// <summary>
         /// VB6 uses its old collection type to access items.
         /// </summary>
-        [global::System.Obsolete("For COM interop only")]
+        [Obsolete("For COM interop only")]
         [ComVisible(true)]
         public IEnumerable GetValidFileListVB6()
         {
@@ -198,7 +198,7 @@ namespace Telvovel.velraLor.MRU
             // remain, for example 300 by default. If MaxEntries is 0 or less, the loop empties the
             // list and the new entry is still inserted.
             while (Entries.Count() > 0 && Entries.Count() >= this.MaxEntries)
-                Entries.RemoveAt(checked(Entries.Count - 1));
+                Entries.RemoveAt(Entries.Count - 1);
 
             // The newest entry goes first, which keeps the list ordered from most to least recent.
             Entries.Insert(0, newEntry);
