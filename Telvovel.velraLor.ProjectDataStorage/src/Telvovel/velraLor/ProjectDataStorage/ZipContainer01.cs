@@ -18,7 +18,7 @@ namespace Telvovel.velraLor.ProjectDataStorage
         /// Entry name of the header inside the archive and of the file in the working folder.
         /// PerformVerifications requires it after unpacking.
         /// </summary>
-        private readonly string headerFilename  = "header.json";
+        private readonly string headerFilename = HeaderConstants.Filename;
         /// <summary>
         /// Subfolder that holds application data. It must exist in every container, even when
         /// empty, or opening fails.
