@@ -40,7 +40,7 @@ namespace Telvovel.velraLor.ReferenceData.ASHRAE62_1SpaceUsages
         {
             string path = ResourceManager.GetJsonFilename(version, uoms);
             var reader = new SpaceUsageReader();
-            var figDict = new Dictionary<int, ISpaceUsageType>();
+            var usages = new Dictionary<int, ISpaceUsageType>();
             // An ID repeated in the file overwrites the earlier entry, so the last one wins.
             foreach (var usage in reader.ReadJsonResource(path))
             {
@@ -48,18 +48,18 @@ namespace Telvovel.velraLor.ReferenceData.ASHRAE62_1SpaceUsages
                 // converted and OA1/OA2 are always stored in English units.
                 if(uoms == velraLor.UnitsOfMeasure.UnitOfMeasureSystem.UNITS_IN_METRIC)
                 {
-                    figDict[usage.ID] = new SpaceUsageType(version, usage.ID, usage.Name
+                    usages[usage.ID] = new SpaceUsageType(version, usage.ID, usage.Name
                         , velraLor.UnitsOfMeasure.Units.MetricToEnglishF(usage.OA1CFMPerson, velraLor.UnitsOfMeasure.UnitConversionIDs.CFM_PERSON)
                         , velraLor.UnitsOfMeasure.Units.MetricToEnglishF(usage.OA2CFMsqft, velraLor.UnitsOfMeasure.UnitConversionIDs.CFMSQFT_TO_LSSQM));
 
                 }
                 else
                 {
-                    figDict[usage.ID] = new SpaceUsageType(version, usage.ID, usage.Name, usage.OA1CFMPerson, usage.OA2CFMsqft);
+                    usages[usage.ID] = new SpaceUsageType(version, usage.ID, usage.Name, usage.OA1CFMPerson, usage.OA2CFMsqft);
                 }
             }
             // Entries are inserted in name order; lookup by ID is unaffected.
-            return figDict.OrderBy(x => x.Value.Name).ToDictionary(x => x.Key, x => (ISpaceUsageType)x.Value);
+            return usages.OrderBy(x => x.Value.Name).ToDictionary(x => x.Key, x => (ISpaceUsageType)x.Value);
         }
 
         /// <summary>

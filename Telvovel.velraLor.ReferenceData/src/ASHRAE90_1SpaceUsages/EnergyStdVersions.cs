@@ -50,7 +50,7 @@ namespace Telvovel.velraLor.ReferenceData.ASHRAE90_1SpaceUsages
         {
             string path = EnergyStdResourceManager.GetJsonFilename(version, uoms, true);
             var reader = new EnergySpaceUsageReader();
-            var figDict = new Dictionary<int, IEnergySpaceUsageType>();
+            var usages = new Dictionary<int, IEnergySpaceUsageType>();
             // An ID repeated in the file overwrites the earlier entry, so the last one wins.
             foreach (var usage in reader.ReadJsonResource(path))
             {
@@ -60,16 +60,16 @@ namespace Telvovel.velraLor.ReferenceData.ASHRAE90_1SpaceUsages
                     // the stored LPD is always in English units.
                     if (uoms == velraLor.UnitsOfMeasure.UnitOfMeasureSystem.UNITS_IN_METRIC)
                     {
-                        figDict[usage.ID] = new EnergySpaceUsageType(version, usage.Method, usage.ID, usage.Name, velraLor.UnitsOfMeasure.Units.MetricToEnglishF(usage.LPD, velraLor.UnitsOfMeasure.UnitConversionIDs.WSQFT_TO_WSQM));
+                        usages[usage.ID] = new EnergySpaceUsageType(version, usage.Method, usage.ID, usage.Name, velraLor.UnitsOfMeasure.Units.MetricToEnglishF(usage.LPD, velraLor.UnitsOfMeasure.UnitConversionIDs.WSQFT_TO_WSQM));
                     }
                     else
                     {
-                        figDict[usage.ID] = new EnergySpaceUsageType(version, usage.Method, usage.ID, usage.Name, usage.LPD);
+                        usages[usage.ID] = new EnergySpaceUsageType(version, usage.Method, usage.ID, usage.Name, usage.LPD);
                     }
                 }
             }
             // Entries are inserted in name order; lookup by ID is unaffected.
-            return figDict.OrderBy(x => x.Value.Name).ToDictionary(x => x.Key, x => (IEnergySpaceUsageType)x.Value);
+            return usages.OrderBy(x => x.Value.Name).ToDictionary(x => x.Key, x => (IEnergySpaceUsageType)x.Value);
         }
     }
 

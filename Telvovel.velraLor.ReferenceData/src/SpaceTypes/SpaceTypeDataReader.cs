@@ -36,7 +36,6 @@ namespace Telvovel.velraLor.ReferenceData.SpaceTypes
             string resourceName = ResourceLocations.SpaceTypes + ".SpaceTypes.csv";
 
             var ls = new List<SpaceTypeRecord>();
-            var convData = new UnitConversionData();
 
             // The resource name must match an embedded resource in this assembly. If it does not,
             // GetManifestResourceStream returns null and the StreamReader constructor throws.

@@ -25,19 +25,19 @@ namespace Telvovel.velraLor.ReferenceData.Windows
 
 		public override string ToString()
 		{
-			string strOrEnum = "";
+			string text = "";
 
-			strOrEnum += string.Format("ID: {0}  |  ", ID);
+			text += string.Format("ID: {0}  |  ", ID);
 
 			// Name starts as "", but an internal setter can still assign null.
 			if (Name != null)
-				strOrEnum += "Name: " + Name + "  |  ";
+				text += "Name: " + Name + "  |  ";
 
-			strOrEnum += string.Format("AreaFactor: {0}  |  ", AreaFactor);
+			text += string.Format("AreaFactor: {0}  |  ", AreaFactor);
 
-			strOrEnum += string.Format("UValue: {0}", UValue);
+			text += string.Format("UValue: {0}", UValue);
 
-			return strOrEnum;
+			return text;
 		}
 	}
 }

@@ -23,18 +23,18 @@ namespace Telvovel.velraLor.ReferenceData.Windows
 
 		public override string ToString()
 		{
-			string strOrEnum = "";
+			string text = "";
 
-			strOrEnum += string.Format("ID: {0}  |  ", ID);
+			text += string.Format("ID: {0}  |  ", ID);
 
 			if (NameEnglish != null)
-				strOrEnum += "NameEnglish: " + NameEnglish + "  |  ";
+				text += "NameEnglish: " + NameEnglish + "  |  ";
 
 			// NameMetric is printed last, so no separator follows it.
 			if (NameMetric != null)
-				strOrEnum += "NameMetric: " + NameMetric;
+				text += "NameMetric: " + NameMetric;
 
-			return strOrEnum;
+			return text;
 		}
 	}
 }

@@ -29,22 +29,22 @@ namespace Telvovel.velraLor.ReferenceData.Windows
 
 		public override string ToString()
 		{
-			string strOrEnum = "";
+			string text = "";
 
-			strOrEnum += string.Format("ID: {0}  |  ", ID);
+			text += string.Format("ID: {0}  |  ", ID);
 
 			if (Name != null)
-				strOrEnum += "Name: " + Name + "  |  ";
+				text += "Name: " + Name + "  |  ";
 
-			strOrEnum += string.Format("RValue: {0}  |  ", RValue);
+			text += string.Format("RValue: {0}  |  ", RValue);
 
-			strOrEnum += string.Format("Transmissivity: {0}  |  ", Transmissivity);
+			text += string.Format("Transmissivity: {0}  |  ", Transmissivity);
 
-			strOrEnum += string.Format("Absorptivity: {0}  |  ", Absorptivity);
+			text += string.Format("Absorptivity: {0}  |  ", Absorptivity);
 
-			strOrEnum += string.Format("Reflectivity: {0}", Reflectivity);
+			text += string.Format("Reflectivity: {0}", Reflectivity);
 
-			return strOrEnum;
+			return text;
 		}
 	}
 }
