@@ -60,7 +60,7 @@ namespace Telvovel.velraLor.Weather
             int nTableIndex = (int)fRes;
             // Weight of the next row; for 72 this is 0.4, so the result is 60 percent of the 70
             // row and 40 percent of the 75 row.
-            float fFrac = fRes - (int)(nTableIndex);
+            float fFrac = fRes - nTableIndex;
 
             // A range of 120 gives 120/5 - 9 = 15, one past the last key; the fraction is cleared
             // here so no upper neighbour is read.

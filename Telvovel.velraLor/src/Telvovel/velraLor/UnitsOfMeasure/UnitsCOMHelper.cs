@@ -34,7 +34,7 @@ namespace Telvovel.velraLor.UnitsOfMeasure
     /// Forwards the DimensionedQuantity's quantity and unit ID to the scalar overload, widening the
     /// quantity to double first.
     /// </summary>
-    public static double EnglishToMetric(DimensionedQuantity d) => EnglishToMetric((double)d.Quantity, d.UnitsOfMeasure);
+    public static double EnglishToMetric(DimensionedQuantity d) => EnglishToMetric(d.Quantity, d.UnitsOfMeasure);
 
 
     /// <summary>
@@ -54,7 +54,7 @@ namespace Telvovel.velraLor.UnitsOfMeasure
     /// Convert Metric to English
     /// UNITS_ConvertMetricToEnglish
     /// </summary>
-    public static double MetricToEnglish(DimensionedQuantity d) => MetricToEnglish((double)d.Quantity, d.UnitsOfMeasure);
+    public static double MetricToEnglish(DimensionedQuantity d) => MetricToEnglish(d.Quantity, d.UnitsOfMeasure);
 
 
 
@@ -63,7 +63,7 @@ namespace Telvovel.velraLor.UnitsOfMeasure
     /// Convert Metric to English
     /// UNITS_ConvertMetricToEnglish
     /// </summary>
-    public static DimensionedQuantity MetricToEnglishDQ(DimensionedQuantity d)  => MetricToEnglishDQ((double)d.Quantity, d.UnitsOfMeasure);
+    public static DimensionedQuantity MetricToEnglishDQ(DimensionedQuantity d)  => MetricToEnglishDQ(d.Quantity, d.UnitsOfMeasure);
 
 
 
